@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AndroidButtonHandler : MonoBehaviour
+{
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+	
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ExitSpellSiegeDialogue : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}

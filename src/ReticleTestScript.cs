@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ReticleTestScript : MonoBehaviour {
+	
+	
+	Vector3 originalScale;
+	
+	// Use this for initialization
+	void Start () {
+		originalScale = transform.localScale;
+	}
+}

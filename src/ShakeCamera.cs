@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ShakeCamera : MonoBehaviour {
+    // Use this for initialization
+    void Start () {
+    }
+    // Update is called once per frame
+    void Update () {
+    }
+}
