@@ -31,7 +31,7 @@ public class GameState {
 	
 	public static void startMainMenu()
 	{
-		if (currentGameState == GameStates.BOOT_UP)		// make sure observers don't update about startMainMenu() when in bootscreen
+		if (currentGameState == GameStates.MAIN_MENU)		// already in the main menu (back from a dialog): observers must show it again
 		{
 			notifyGameStateChange(GameStates.MAIN_MENU);
 		}

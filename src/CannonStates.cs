@@ -1,0 +1,8 @@
+public enum CannonStates
+{
+	BEGIN,
+	IDLE,
+	START_AIM,
+	AIMING,
+	SHOOT
+}

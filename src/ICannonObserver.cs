@@ -1,0 +1,4 @@
+public interface ICannonObserver
+{
+	void updateCannonState(CannonStates state);
+}

@@ -1,0 +1,4 @@
+public interface IGameStateObserver
+{
+	void updateGameState(GameStates state);
+}

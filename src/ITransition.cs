@@ -1,0 +1,6 @@
+public interface ITransition
+{
+	bool isTransitionComplete();
+	void transitionIn();
+	void transitionOut();
+}

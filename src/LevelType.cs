@@ -1,0 +1,7 @@
+public enum LevelType
+{
+	TUTORIAL,
+	BONUS,
+	BOSS,
+	NORMAL
+}

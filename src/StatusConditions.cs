@@ -1,0 +1,8 @@
+public enum StatusConditions
+{
+	NONE,
+	SLOW,
+	STUN,
+	KNOCKBACK,
+	KNOCKTO
+}

@@ -1,0 +1,148 @@
+// Stand-in for the Unity 4 engine (UnityEngine): Animation, AnimationState, AnimationCurve and Keyframe; animation is state only. Not the real engine.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
+
+	public class AnimationState
+	{
+		public string name;
+		public bool enabled;
+		public float weight;
+		public float speed = 1f;
+		public float time;
+		public float length;
+		public int layer;
+		public WrapMode wrapMode;
+		public AnimationBlendMode blendMode;
+		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
+		public float normalizedSpeed { get { return length > 0f ? speed / length : 0f; } set { speed = value * length; } }
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		readonly List<AnimationState> states = new List<AnimationState>();
+
+		// A stand-in has no clips: a state is made on first use of its name.
+		public AnimationState this[string name]
+		{
+			get
+			{
+				foreach (AnimationState s in states) if (s.name == name) return s;
+				AnimationState n = new AnimationState { name = name, wrapMode = wrapMode };
+				states.Add(n);
+				return n;
+			}
+		}
+
+		public int GetClipCount() { return states.Count; }
+		public bool isPlaying { get { foreach (AnimationState s in states) if (s.enabled) return true; return false; } }
+		public bool IsPlaying(string name) { foreach (AnimationState s in states) if (s.name == name) return s.enabled; return false; }
+
+		public bool Play() { return states.Count > 0 && Play(states[0].name); }
+		public bool Play(PlayMode mode) { return states.Count > 0 && Play(states[0].name, mode); }
+		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
+		public bool Play(string name, PlayMode mode)
+		{
+			AnimationState st = this[name];
+			foreach (AnimationState s in states)
+				if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) { s.enabled = false; s.time = 0f; }
+			st.enabled = true; st.weight = 1f; st.time = 0f;
+			return true;
+		}
+		public void CrossFade(string name) { CrossFade(name, 0.3f, PlayMode.StopSameLayer); }
+		public void CrossFade(string name, float fadeLength) { CrossFade(name, fadeLength, PlayMode.StopSameLayer); }
+		public void CrossFade(string name, float fadeLength, PlayMode mode)
+		{
+			AnimationState st = this[name];
+			if (st.enabled) { foreach (AnimationState s in states) if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) s.enabled = false; }
+			else Play(name, mode);
+		}
+		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; } }
+		public void Stop(string name) { foreach (AnimationState s in states) if (s.name == name) { s.enabled = false; s.time = 0f; } }
+		public void Rewind() { foreach (AnimationState s in states) s.time = 0f; }
+		public void Sample() { }
+
+		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+	}
+
+	public struct Keyframe
+	{
+		public float time, value, inTangent, outTangent;
+		public int tangentMode;
+		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; tangentMode = 0; }
+		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; tangentMode = 0; }
+	}
+
+	[System.Serializable]
+	public class AnimationCurve
+	{
+		Keyframe[] k;
+		public WrapMode preWrapMode = WrapMode.ClampForever;
+		public WrapMode postWrapMode = WrapMode.ClampForever;
+
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+		public AnimationCurve() : this(new Keyframe[0]) { }
+
+		public Keyframe[] keys
+		{
+			get { return (Keyframe[])k.Clone(); }
+			set { k = value == null ? new Keyframe[0] : (Keyframe[])value.Clone(); System.Array.Sort(k, (a, b) => a.time.CompareTo(b.time)); }
+		}
+		public int length { get { return k.Length; } }
+		public Keyframe this[int index] { get { return k[index]; } }
+
+		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
+		public int AddKey(Keyframe key)
+		{
+			foreach (Keyframe e in k) if (e.time == key.time) return -1;
+			var l = new List<Keyframe>(k); l.Add(key); keys = l.ToArray();
+			return System.Array.FindIndex(k, e => e.time == key.time);
+		}
+		public void RemoveKey(int index) { var l = new List<Keyframe>(k); l.RemoveAt(index); k = l.ToArray(); }
+
+		public static AnimationCurve Linear(float t0, float v0, float t1, float v1)
+		{
+			float tan = t1 != t0 ? (v1 - v0) / (t1 - t0) : 0f;
+			return new AnimationCurve(new Keyframe(t0, v0, 0f, tan), new Keyframe(t1, v1, tan, 0f));
+		}
+		public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1)
+		{
+			return new AnimationCurve(new Keyframe(t0, v0, 0f, 0f), new Keyframe(t1, v1, 0f, 0f));
+		}
+
+		static float Wrap(float t, float start, float end, WrapMode mode)
+		{
+			float len = end - start;
+			if (len <= 0f) return start;
+			if (mode == WrapMode.Loop) return start + Mathf.Repeat(t - start, len);
+			if (mode == WrapMode.PingPong) return start + Mathf.PingPong(t - start, len);
+			return Mathf.Clamp(t, start, end);
+		}
+
+		// Cubic Hermite between neighbouring keys, using their out- and in-tangents, as Unity does.
+		public float Evaluate(float time)
+		{
+			if (k.Length == 0) return 0f;
+			if (k.Length == 1) return k[0].value;
+			float start = k[0].time, end = k[k.Length - 1].time;
+			if (time < start) time = Wrap(time, start, end, preWrapMode);
+			else if (time > end) time = Wrap(time, start, end, postWrapMode);
+			int i = 0;
+			while (i < k.Length - 2 && time > k[i + 1].time) i++;
+			Keyframe a = k[i], b = k[i + 1];
+			float dt = b.time - a.time;
+			if (dt <= 0f) return b.value;
+			if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return time >= b.time ? b.value : a.value;
+			float s = (time - a.time) / dt, s2 = s * s, s3 = s2 * s;
+			return (2f * s3 - 3f * s2 + 1f) * a.value + (s3 - 2f * s2 + s) * a.outTangent * dt
+				+ (-2f * s3 + 3f * s2) * b.value + (s3 - s2) * b.inTangent * dt;
+		}
+	}
+}
