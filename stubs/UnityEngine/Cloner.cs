@@ -75,7 +75,7 @@ namespace UnityEngine
 			bool all = t.Assembly == engineAssembly;
 			foreach (FieldInfo f in t.GetFields(Flags))
 			{
-				if (f.IsInitOnly || f.IsNotSerialized) continue;
+				if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 				if (!all && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
 				object v = CopyValue(f.GetValue(src), f.FieldType, map, depth);
 				if (v != Skip) f.SetValue(dst, v);
@@ -119,7 +119,7 @@ namespace UnityEngine
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
 			if (t.IsValueType) return !t.IsGenericType;
 			if (t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t) || t.Assembly == typeof(object).Assembly) return false;
-			return t.IsSerializable;
+			return t.IsDefined(typeof(SerializableAttribute), false);
 		}
 	}
 }

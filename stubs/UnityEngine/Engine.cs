@@ -29,7 +29,7 @@ namespace UnityEngine
 		// ---------------- host API
 		public static void RegisterScene(int index, Action build) { scenes[index] = build; }
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabBuilders[path] = build; prefabs.Remove(path); }
-		public static int SceneCount { get { return scenes.Count; } }
+		internal static int SceneCount { get { return scenes.Count; } }
 
 		public static void LoadLevel(int index) { DoLoad(index, false); }
 
