@@ -18,7 +18,6 @@ public static partial class Prefabs
 		Engine.RegisterPrefab("Prefabs/Particles/GroundFrost", () => Particles("GroundFrost"));
 		Engine.RegisterPrefab("Prefabs/ElementSelector", ElementSelectorButton);
 		Engine.RegisterPrefab("Prefabs/GotHit", HitNumber);
-		Engine.RegisterPrefab("Scene/ShopWindow", ShopWindowPanel);
 		Engine.RegisterPrefab("Prefabs/Coin", CoinDrop);
 	}
 
@@ -98,17 +97,6 @@ public static partial class Prefabs
 		selector.cooldownOverlay = Obj("CooldownOverlay", root).AddComponent<tk2dSlicedSprite>();
 		selector.particles = Obj("Particles", root);
 		return root;
-	}
-
-	// The shop's window; it follows the shop's place in the scene, so it is seen only there.
-	static GameObject ShopWindowPanel()
-	{
-		GameObject shop = Obj("ShopWindow");
-		shop.AddComponent<UIFollowTarget>();
-		shop.AddComponent<ShopPositioner>();
-		shop.AddComponent<ShopWindow>();
-		Label(Obj("Panel", shop), "Title", "Shop");
-		return shop;
 	}
 
 	static GameObject HitNumber()

@@ -135,6 +135,10 @@ public static class Program
 
 	static void Click(string name)
 	{
+		// NAME#N: the N-th (1-based) of the buttons of that name.
+		int hash = name.LastIndexOf('#'), nth = 0;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth))
+			name = name.Substring(0, hash);
 		List<GameObject> found = new List<GameObject>();
 		foreach (GameObject go in Engine.LiveObjects())
 			if ((go.name == name || PathOf(go) == name) && IsButton(go))
@@ -148,9 +152,14 @@ public static class Program
 			GUI.HostClicked = null;
 			return;
 		}
-		if (found.Count > 1)
+		if (nth > found.Count)
+		{
+			Console.WriteLine("[host] no button: " + name + "#" + nth);
+			return;
+		}
+		if (found.Count > 1 && nth < 1)
 			Console.WriteLine("[host] " + found.Count + " buttons named " + name + "; clicking the first");
-		UICamera.HostClick(found[0]);
+		UICamera.HostClick(found[Math.Max(nth, 1) - 1]);
 		Frame();
 	}
 
@@ -171,6 +180,8 @@ public static class Program
 				Console.WriteLine("  text " + PathOf(go) + ": " + mesh.text.Replace("\n", " | "));
 			if (IsButton(go))
 				Console.WriteLine("  button " + PathOf(go));
+			if (go.tag == "Enemy")
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  enemy {0} at {1:0},{2:0}", go.name, go.transform.position.x, go.transform.position.y));
 		}
 	}
 }

@@ -75,8 +75,8 @@ public static class Scenes
 			lanes[i] = new Vector3(70 + i * 100, 1000, 500);
 		config.laneSpawnPoints = Points(configGO, "Lane", lanes);
 		config.bonusSpawnPoints = Points(configGO, "Bonus",
-			new Vector3(320, 600, 500), new Vector3(320, 650, 500), new Vector3(170, 800, 500),
-			new Vector3(-60, 700, 500), new Vector3(700, 700, 500));
+			new Vector3(320, 600, 500), new Vector3(120, 450, 500), new Vector3(170, 800, 500),
+			new Vector3(-60, 450, 500), new Vector3(700, 450, 500));
 		config.bossSpawnPoints = Points(configGO, "Boss",
 			new Vector3(320, 1000, 500), new Vector3(320, 1050, 500), new Vector3(320, 1000, 500),
 			new Vector3(320, 1000, 500), new Vector3(320, 800, 500));

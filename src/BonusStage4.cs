@@ -59,6 +59,7 @@ public class BonusStage4 : BonusStage {
     // Update is called once per frame
     void Update() {
         base.Update();
+        if (hasBegun) cannon.setEnabled(done); // the round's start enabled it again after Start held it
         if (Time.time > startTime) {
             if (hasBegun) {
                 numShots = cannon.getAmmoForBonusStage();

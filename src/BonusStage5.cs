@@ -41,10 +41,7 @@ public class BonusStage5 : BonusStage
 	{
 		base.Update();
 
-		if(Time.time > timeStart)
-		{
-			cannon.setEnabled(true);
-		}
+		cannon.setEnabled(Time.time > timeStart); // the round's start enabled it again after Start held it
 
 		if(hasBegun)
 		{

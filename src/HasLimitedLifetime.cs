@@ -6,8 +6,8 @@ public class HasLimitedLifetime : MonoBehaviour {
 	
 	private PooledGameObject pGO;
 	
-	// Use this for initialization
-	void Start () {
+	// Runs on every use: a pooled object is enabled again each time it is reused
+	void OnEnable () {
 		pGO = GetComponent<PooledGameObject>();
 		if (pGO != null)
 		{

@@ -105,7 +105,7 @@ public class Inventory : MonoBehaviour
 	
 	public void buyItem(Item item)
 	{
-		PlayerStateManager.getPlayerState().collectCoin(item.getPrice());
+		PlayerStateManager.getPlayerState().spendCoins(item.getPrice());
 		givePlayerItem(item);
 	}
 	

@@ -33,6 +33,11 @@ public class PlayerPrefsManager
 		setIsSaveValid(true);
 	}
 	
+	public static int getSavedLevelNum(int slot)
+	{
+		return PlayerPrefs.GetInt(slotKey(slot, "Level"), 1);
+	}
+	
 	public static void saveLevelNum(int levelNum)
 	{
 		PlayerPrefs.SetInt(slotKey("Level"), levelNum);

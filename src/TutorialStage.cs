@@ -135,7 +135,7 @@ public class TutorialStage : Stage, IGameStateObserver
 
             if (removeNull)
             {
-                dummies.Remove(null);
+                dummies.RemoveAll(d => d == null);	// Mono's Remove(null) took a destroyed object; .NET's only a real null
                 removeNull = false;
             }
         }

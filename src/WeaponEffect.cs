@@ -50,6 +50,7 @@ public class WeaponEffect : MonoBehaviour
             collider.enabled = true;
         }
         affectedEnemies.Clear();
+        hit = false;
     }
 
     void Update()

@@ -1,0 +1,73 @@
+// Job 9: bonus rounds. New game in debug mode, tutorial 1, level 1, then the pause menu's Next Bonus;
+// the seed picks the round's kind. One shot: the chest hit opens and gives its coins, the round ends
+// 3 s after the shot with the win or lose summary, and Shop or Continue go on to level 6.
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class BonusTests
+{
+	// Debug on, New Game, slot 1, tutorial 1 (dialogue, the three dummies), level 1, pause, Next Bonus,
+	// the bonus dialogue tapped away: the round starts.
+	const string ToBonus = "wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
+		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
+		+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
+		+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 2\n"
+		+ "click PauseButton\nwait 0.5\nclick NextBonusButton\nwait 1\nscreen\ntap 320 50\n";
+
+	// The drag that lands the bolt at world (x, y): from (320,400) back and sideways, held 0.5 s.
+	static string Shot(float x, float y)
+	{
+		return "down 320 400\nmove " + (320 - (x - 320) / 2) + " " + (400 - (y - 100) * 400 / 1032) + "\nwait 0.5\nup\n";
+	}
+
+	static int Coins(string screen)
+	{
+		return int.Parse(Regex.Match(screen, @"HUD/CoinCounter: (\d+)").Groups[1].Value);
+	}
+
+	[Theory]
+	// circling: shot where the chest has come round to (the bottom of its circle): it opens, $200
+	[InlineData(8, 1, "wait 1.1\n", 320, 450, "$200", true, "ContinueButton")]
+	// circling: shot at its first place, which it has left: a miss
+	[InlineData(7, 1, "wait 1.1\n", 320, 750, null, false, "ShopButton")]
+	// the 5x5 grid: the bolt opens the chests it covers
+	[InlineData(3, 25, "wait 1\n", 320, 600, "$", true, "ShopButton")]
+	// three cups: a shot while they shuffle is held (no ammo spent); after it, the middle one opens
+	[InlineData(1, 3, "wait 0.5\nSHOT\nwait 9\n", 370, 800, "$", true, "ContinueButton")]
+	// sliding rows: held for the first 5 s, then the bottom row's chest passing 380 opens ($20)
+	[InlineData(2, 16, "wait 1\nSHOT\nwait 2.5\n", 380, 450, "$20", true, "ShopButton")]
+	public void BonusRoundOfEachKind(int seed, int chests, string before, float x, float y, string coinsText, bool win, string button)
+	{
+		string output = HostRunner.Run(ToBonus + before.Replace("SHOT\n", Shot(x, y)) + Shot(x, y)
+			+ "wait 1\nscreen\nwait 1.5\nscreen\nwait 1\nscreen\ntap 320 50\nwait 1\nclick BonusEndWindow(Clone)/" + button
+			+ "\nwait 6\nscreen\n", null, seed);
+		string bonus = output.Substring(output.IndexOf("Load BONUS Stage"));
+		Assert.Contains("GameState change PRE_GAME -> BONUS_PRE", output);
+		Assert.Contains("SpeakerText: A bonus round!", HostRunner.After(output, "> screen", 1));
+		Assert.Equal(chests, Regex.Matches(bonus, @"^\*chest", RegexOptions.Multiline).Count);
+		Assert.Contains("GameState change BONUS_PRE -> BONUS_ROUND", bonus);
+		string hit = HostRunner.After(output, "> screen", 2), flown = HostRunner.After(output, "> screen", 3);
+		string end = HostRunner.After(output, "> screen", 4), next = HostRunner.After(output, "> screen", 5);
+		if (coinsText != null)
+		{
+			Assert.Contains("text CoinsText(Clone): " + coinsText, hit);
+			Assert.True(Coins(flown) > Coins(hit));
+		}
+		else
+		{
+			Assert.DoesNotContain("CoinsText", hit);
+			Assert.Equal(Coins(hit), Coins(end));
+		}
+		Assert.DoesNotContain("BonusEndWindow", flown);		// the round ends 3 s after the shot
+		Assert.Contains("BonusEndWindow(Clone)/Title: Bonus Round", end);
+		Assert.Matches(win ? "Summary: (Jackpot|Nice shot)" : "Summary: (Missed|Too bad)", end);
+		Assert.Contains("button BonusEndWindow(Clone)/ShopButton", end);
+		Assert.Contains("Loading stage: 6", output);
+		Assert.DoesNotContain("BonusEndWindow", next);
+		if (button == "ShopButton")
+			Assert.Contains("GameState change SHOP_PRE -> SHOP", output);
+		else
+			Assert.Contains("GameState change PRE_GAME -> NORMAL_ROUND_PRE", output.Substring(output.LastIndexOf("Loading stage: 6")));
+		Assert.DoesNotContain("Exception", output);
+	}
+}
