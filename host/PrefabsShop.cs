@@ -1,6 +1,5 @@
 // Prefabs of the shop: the shop window (a column of spell selectors per element, the detail panel with
-// its buy/equip button, coins, lives, Play), its column and selector prefabs and
-// the can't-afford note.
+// its buy/equip button, coins, lives, Play), its column and selector prefabs and the can't-afford note.
 using UnityEngine;
 using static Build;
 
@@ -15,8 +14,7 @@ public static partial class Prefabs
 	}
 
 	// The window follows the shop's place in the scene (it pans with the camera), so it is seen only
-	// when the camera is there;
-	// the disabler hides its buttons outside the shop's states (as while the camera pans away).
+	// when the camera is there; the disabler hides its buttons outside the shop's states.
 	static GameObject ShopWindowPanel()
 	{
 		GameObject shop = Obj("ShopWindow");
@@ -27,7 +25,6 @@ public static partial class Prefabs
 		Label(panel, "Title", "Shop", 0, 440);
 		Label(panel, "Coins", "0", -250, 440).gameObject.AddComponent<CoinCounter>();
 		Label(panel, "Lives", "0", -250, 400).gameObject.AddComponent<LivesCountUpdater>();
-
 
 		GameObject detail = Obj("ShopMenu", panel, 0, -150);
 		ShopMenuController menu = detail.AddComponent<ShopMenuController>();

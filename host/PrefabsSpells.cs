@@ -96,8 +96,8 @@ public static partial class Prefabs
 			shot.AddComponent<tk2dSprite>();
 			if (size > 0)
 			{
-				Box(shot, size, size, 2000).isTrigger = true;
-				shot.AddComponent<Rigidbody>();
+				Box(shot, size, size, size).isTrigger = true;
+				shot.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;	// flies on the enemies' plane
 			}
 			T weapon = shot.AddComponent<T>();
 			weapon.speedFactor = speed;
@@ -135,7 +135,7 @@ public static partial class Prefabs
 	// The hit of a straight shot on the one enemy it touched.
 	static GameObject Hit(string name, StatusConditions status, float durationOrDistance, float amount)
 	{
-		WeaponEffect hit = Effect<WeaponEffect>(name, 80, 80, 0.3f, 0.1f, status, durationOrDistance, amount);
+		WeaponEffect hit = Effect<WeaponEffect>(name, 160, 160, 0.3f, 0.1f, status, durationOrDistance, amount);
 		hit.isSingleTarget = true;
 		return hit.gameObject;
 	}

@@ -94,7 +94,8 @@ public static partial class Prefabs
 	// A short burst that hits every enemy it overlaps when it appears.
 	static GameObject ArcaneBoltEffect()
 	{
-		GameObject effect = Obj("arcanebolteffect");
+		GameObject effect = Obj("ArcaneBoltEffect");
+		effect.tag = "Explosion";	// the dark wizard's energy ball is sent back by an arcane explosion
 		Box(effect, 120, 120, 200).isTrigger = true;
 		effect.AddComponent<Rigidbody>();
 		WeaponEffect weaponEffect = effect.AddComponent<WeaponEffect>();

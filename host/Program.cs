@@ -167,7 +167,10 @@ public static class Program
 	{
 		Console.WriteLine("[screen]");
 		if (AudioController.Instance != null)
+		{
 			Console.WriteLine("  sound effects: " + (AudioController.Instance.MuteEffects ? "off" : "on"));
+			Console.WriteLine("  music: " + (MusicManager.instance.audio.isPlaying ? "playing" : "paused"));
+		}
 		foreach (GameObject go in Engine.LiveObjects())
 		{
 			if (!go.activeInHierarchy || !OnScreen(go))
@@ -178,6 +181,9 @@ public static class Program
 			tk2dTextMesh mesh = go.GetComponent<tk2dTextMesh>();
 			if (mesh != null && !string.IsNullOrEmpty(mesh.text) && (mesh.renderer == null || mesh.renderer.enabled))
 				Console.WriteLine("  text " + PathOf(go) + ": " + mesh.text.Replace("\n", " | "));
+			UISlider slider = go.GetComponent<UISlider>();
+			if (slider != null)
+				Console.WriteLine("  slider " + PathOf(go) + ": " + slider.sliderValue.ToString("0.00"));
 			if (IsButton(go))
 				Console.WriteLine("  button " + PathOf(go));
 			if (go.tag == "Enemy")

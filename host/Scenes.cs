@@ -44,7 +44,10 @@ public static class Scenes
 		GameObject audioGO = Obj("AudioController");
 		audioGO.AddComponent<AudioController>();
 		GameObject music = Obj("MusicManager");
-		music.AddComponent<AudioSource>().loop = true;
+		AudioSource musicSource = music.AddComponent<AudioSource>();
+		musicSource.loop = true;
+		musicSource.clip = new AudioClip("music");
+		musicSource.Play();	// play on awake
 		music.AddComponent<MusicManager>();
 		Obj("Motif").AddComponent<Motif>();
 
@@ -149,7 +152,7 @@ public static class Scenes
 		GameObject ads = Obj("AdlooperHelper");
 		ads.AddComponent<AdlooperHelperSpellSiege>();
 
-		BuildHud(anchor);
+		BuildHud(Obj("HUDPanel", anchor));	// one child for the pause menu to hide, so the parts' own UIShow state outlives the pause
 
 		WindowManager windows = Obj("WindowManager").AddComponent<WindowManager>();
 		windows.NGUIAnchor = anchor;
@@ -187,6 +190,7 @@ public static class Scenes
 		WaveProgress wave = Obj("WaveProgress", hud, 0, 440).AddComponent<WaveProgress>();
 		wave.slider = wave.gameObject.AddComponent<UISlider>();
 		wave.progressBarLabel = Label(wave.gameObject, "WaveLabel", "");
+		wave.gameObject.AddComponent<UIShow>().activeStates = System.Array.FindAll(show.activeStates, s => s < GameStates.BOSS_PRE || s > GameStates.BOSS_END);	// the boss bar stands in for it
 
 		GameObject bossBar = Obj("BossHP", anchor, 0, 400);
 		UIShow bossShow = bossBar.AddComponent<UIShow>();

@@ -15,12 +15,12 @@ public class ShopTests
 	{
 		string prefs = HostRunner.NewPrefsFile();
 		File.WriteAllText(prefs, Save);
-		string output = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 8\nscreen\n"
+		string output = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\nscreen\n"
 			+ "click SpellSelector(Clone)#5\nscreen\nclick BuyEquipButton\nscreen\n"
 			+ "click SpellSelector(Clone)#9\nscreen\nclick BuyEquipButton\nscreen\n"
 			+ "click SpellSelector(Clone)#7\nclick BuyEquipButton\nscreen\ntap 320 480\nwait 0.5\nscreen\n"
 			+ "click SpellSelector(Clone)#17\nscreen\nclick BuyEquipButton\nscreen\nclick BuyEquipButton\nscreen\n"
-			+ "click PlayButton\nwait 6\nscreen\n", prefs);
+			+ "click PlayButton\nwait 6\ntap 320 480\nwait 2\nscreen\n", prefs);
 		string shop = HostRunner.After(output, "> screen", 1);
 		Assert.Contains("GameState change SHOP_PRE -> SHOP", output);
 		foreach (string element in new[] { "FIRE", "ICE", "WIND", "EARTH", "NORMAL" })
@@ -55,11 +55,51 @@ public class ShopTests
 		Assert.Contains("label Panel/Lives: 12", heart2);
 		Assert.Contains("label Panel/Coins: 50", heart2);
 		Assert.Contains("PriceLabel: 300", heart2);
-		// Play: on to level 2, the shop gone from view.
+		// Play: on to level 2 (its dialogue tapped away), the shop gone from view.
 		string level = HostRunner.After(output, "> screen", 11);
 		Assert.Contains("GameState change NORMAL_ROUND_PRE -> PLAY", output);
 		Assert.DoesNotContain("Panel/PlayButton", level);
 		Assert.Contains("label HUD/CoinCounter: 50", level);
+		Assert.DoesNotContain("Error", output);
+	}
+
+	// Debug mode, New Game, tutorial 1 (three bolts), level 1 with the debug +1000 coins, won as the
+	// skeletons pass the wall; then the victory window's Shop.
+	const string ToShop = "wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
+		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
+		+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
+		+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n"
+		+ "click PauseButton\nclick GetMoneyButton\nclick ResumeButton\nwait 40\ntap 320 480\nwait 2\nclick ShopButton\nwait 10\n";
+
+	// The ice button is the second of the four element buttons (the arcane one is hidden in tutorial 2).
+	const string CastIce = "click ElementSelector(Clone)/Background#2\ntap {0} 600\n";
+
+	[Fact]
+	public void FirstElementalSpellBringsTutorialTwo()
+	{
+		string output = HostRunner.Run(ToShop + "screen\nclick SpellSelector(Clone)#5\nclick BuyEquipButton\nscreen\n"
+			+ "click PlayButton\nwait 6\nscreen\ntap 320 480\nwait 2\nscreen\n"
+			+ string.Format(CastIce, 320) + "wait 1\nscreen\nwait 10\nscreen\n"
+			+ string.Format(CastIce, 220) + "wait 11\n" + string.Format(CastIce, 420) + "wait 8\nscreen\n"
+			+ "tap 320 480\nwait 6\ntap 320 480\nwait 2\nscreen\n");
+		Assert.Contains("label Panel/Coins: 1015", HostRunner.After(output, "> screen", 1));
+		Assert.Contains("label Panel/Coins: 915", HostRunner.After(output, "> screen", 2));
+		Assert.Contains("Load TUTORIAL Stage:2", output);
+		Assert.Contains("SpeakerText: You have a new spell.", HostRunner.After(output, "> screen", 3));
+		string teach = HostRunner.After(output, "> screen", 4);
+		Assert.Contains("HelpText: Tap spell to select and tap screen to shoot!", teach);
+		Assert.Equal(4, teach.Split("button ElementSelector(Clone)/Background").Length - 1);
+		Assert.Equal(3, teach.Split("enemy dummy(Clone)").Length - 1);
+		string cast = HostRunner.After(output, "> screen", 5);
+		Assert.Contains("/Label: 75", cast);		// the ice bolt's hit
+		Assert.Contains("CooldownTeacher(Clone): Wait for the spell to recharge!", cast);
+		string cooled = HostRunner.After(output, "> screen", 6);
+		Assert.DoesNotContain("CooldownTeacher", cooled);
+		Assert.Equal(2, cooled.Split("enemy dummy(Clone)").Length - 1);
+		Assert.Contains("GameState change TEACH_SPELL -> TEACH_SPELL_END", output);
+		Assert.Contains("SpeakerText: Good. Mind the cooldown", HostRunner.After(output, "> screen", 7));
+		Assert.Contains("GameState change NORMAL_ROUND_PRE -> PLAY", output);
+		Assert.Contains("AnnouncementText: Level 2", HostRunner.After(output, "> screen", 8));
 		Assert.DoesNotContain("Error", output);
 	}
 }

@@ -65,7 +65,10 @@ namespace UnityEngine
 	{
 		public Vector3 velocity = Vector3.zero;
 		public float mass = 1f;
+		public RigidbodyConstraints constraints;
 	}
+
+	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
 
 	public struct RaycastHit
 	{
@@ -131,7 +134,8 @@ namespace UnityEngine
 			Engine.bodies.RemoveAll(r => r.destroyed);
 			foreach (Rigidbody rb in Engine.bodies.ToArray())
 				if (!rb.destroyed && rb.go.IsLive && rb.go.activeInHierarchy && rb.velocity != Vector3.zero)
-					rb.transform.position += rb.velocity * dt;
+					rb.transform.position += Vector3.Scale(rb.velocity, new Vector3((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0 ? 0 : 1,
+						(rb.constraints & RigidbodyConstraints.FreezePositionY) != 0 ? 0 : 1, (rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0 ? 0 : 1)) * dt;
 
 			List<Collider> cs = Active();
 			var boxes = new Bounds[cs.Count];

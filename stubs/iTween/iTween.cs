@@ -119,7 +119,11 @@ public class iTween : MonoBehaviour
 	void Begin()
 	{
 		foreach (iTween other in GetComponents<iTween>())
-			if (other != this && other.isRunning && !other.done && other.type == type) other.Kill();
+			if (other != this && other.isRunning && !other.done && other.type == type)
+			{
+				if (other.method == method && SameArgs(other.args)) { Kill(); return; }	// the same tween asked for again (from an Update): it runs on
+				other.Kill();
+			}
 		from = Current();
 		if (type == "scale") to = method == "from" ? end : Goal(from, "scale");
 		else if (type == "move") to = Goal(from, "position");
@@ -129,6 +133,17 @@ public class iTween : MonoBehaviour
 			to = Goal(from, "rotation");	// the short way round, as iTween does
 			to = new Vector3(from.x + DeltaAngle(from.x, to.x), from.y + DeltaAngle(from.y, to.y), from.z + DeltaAngle(from.z, to.z));
 		}
+	}
+
+	bool SameArgs(Dictionary<string, object> other)
+	{
+		if (other.Count != args.Count) return false;
+		foreach (KeyValuePair<string, object> a in args)
+		{
+			object v;
+			if (!other.TryGetValue(a.Key, out v) || (!Equals(v, a.Value) && a.Key != "id")) return false;
+		}
+		return true;
 	}
 
 	static float DeltaAngle(float a, float b) { float d = (b - a) % 360f; if (d > 180f) d -= 360f; if (d < -180f) d += 360f; return d; }
@@ -160,7 +175,7 @@ public class iTween : MonoBehaviour
 			if (waited < delay) return;
 			dt = waited - delay;
 			isRunning = true;
-			if (!begun) { begun = true; Begin(); }
+			if (!begun) { begun = true; Begin(); if (done) return; }
 		}
 		elapsed += dt;
 		float p = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;

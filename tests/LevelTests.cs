@@ -1,0 +1,81 @@
+// Job 3: a level plays through to victory: spawns on lanes, arcane kills, coins, the wall, HUD, the
+// victory window with its summary and reward, then Continue or Shop.
+using Xunit;
+
+public class LevelTests
+{
+	// New game, tutorial 1 (three dummies shot), its dialogue, then level 1 starts (PLAY).
+	static string Shot(int x, int y, double hold = 1) { return "down 320 400\nmove " + x + " " + y + "\nwait " + hold + "\nup\n"; }
+	static readonly string ToLevelOne = "wait 4\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
+		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
+		+ Shot(320, 200) + "wait 0.6\n" + Shot(420, 200, 0.3) + "wait 0.5\n" + Shot(220, 200, 0.3)
+		+ "wait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n";
+
+	// Level 1: skeletons on lanes 2, 4 and 5 (x 170, 370, 470) 1, 3 and 5 s after spawning begins.
+	// Each shot is held for the sweet spot (100, a skeleton has 50) and aimed where its skeleton will be.
+	static readonly string ThreeShots = "wait 9\nscreen\n" + Shot(395, 181) + "wait 0.3\nscreen\n" + Shot(295, 167) + "wait 0.3\n";
+
+	[Fact]
+	public void LevelOneToVictoryThenContinue()
+	{
+		string output = HostRunner.Run(ToLevelOne + "wait 6\nscreen\n" + ThreeShots + Shot(245, 157)
+			+ "wait 1\nscreen\nwait 7\nscreen\ntap 320 480\nwait 3\nscreen\nclick ContinueButton\nwait 2\nscreen\n");
+		string start = HostRunner.After(output, "> screen", 1), walked = HostRunner.After(output, "> screen", 2);
+		Assert.Contains("label HUD/LivesCounter: 10", start);
+		Assert.Contains("enemy skeleton(Clone) at 170,", start);
+		Assert.DoesNotContain("at 370,", start);
+		Assert.Contains("enemy skeleton(Clone) at 170,732", walked);	// walked down from 1000
+		Assert.Contains("enemy skeleton(Clone) at 370,826", walked);
+		Assert.Contains("enemy skeleton(Clone) at 470,915", walked);
+		Assert.Contains("slider HUD/WaveProgress: 0.00", walked);
+		string firstKill = HostRunner.After(output, "> screen", 3);
+		Assert.Contains("slider HUD/WaveProgress: 0.33", firstKill);
+		Assert.Contains("label HUD/ScoreCounter: 440", firstKill);	// 330 from the tutorial + 100 a kill + 10 a hit
+		string allDead = HostRunner.After(output, "> screen", 4);
+		Assert.Contains("/Label: 100!", allDead);
+		Assert.Contains("slider HUD/WaveProgress: 1.00", allDead);
+		Assert.Contains("label HUD/ScoreCounter: 660", allDead);
+		string ended = HostRunner.After(output, "> screen", 5);
+		Assert.Contains("label HUD/CoinCounter: 2", ended);	// a skeleton dropped two coins; they flew to the counter
+		Assert.DoesNotContain("enemy ", ended);
+		Assert.Contains("SpeakerText: The road is clear for now.", ended);
+		string victory = HostRunner.After(output, "> screen", 6);
+		Assert.Contains("GameState change NORMAL_ROUND_END -> VICTORY", output);
+		Assert.Contains("label SummaryText/LevelText: Stage 1 Complete!", victory);
+		Assert.Contains("label KillSummaryLine(Clone)/KillCount: x 3", victory);
+		Assert.Contains("SummaryLine(Clone): Perfect round bonus!", victory);
+		Assert.Contains("SummaryLine(Clone): Accuracy: ^3100.00%", victory);
+		Assert.Contains("SummaryLine(Clone): Lives remaining: ^310", victory);
+		Assert.Contains("SummaryLine(Clone): Level Reward! ^315 gold", victory);
+		Assert.Contains("label CoinReward/Label: You earned 15 coins!", victory);
+		Assert.Contains("label HUD/CoinCounter: 17", victory);
+		Assert.Contains("button VictoryWindow(Clone)/ShopButton", victory);
+		string next = HostRunner.After(output, "> screen", 7);
+		Assert.Contains("Loading stage: 2", output);
+		Assert.Contains("GameState change PRE_GAME -> NORMAL_ROUND_PRE", HostRunner.After(output, "> click ContinueButton"));
+		Assert.DoesNotContain("SHOP", output.Substring(output.IndexOf("> click ContinueButton")));
+		Assert.DoesNotContain("VictoryWindow", next);
+		Assert.Contains("label WaveProgress/WaveLabel: Level 2", next);
+		Assert.DoesNotContain("Exception", output);
+	}
+
+	[Fact]
+	public void SkeletonAtTheWallTakesALifeThenShop()
+	{
+		// The third skeleton is left to walk into the wall.
+		string output = HostRunner.Run(ToLevelOne + ThreeShots + "wait 12\nscreen\nwait 8\nscreen\nwait 4\ntap 320 480\nwait 3\nscreen\nclick ShopButton\nwait 3\nscreen\n");
+		Assert.Contains("enemy skeleton(Clone) at 470,", HostRunner.After(output, "> screen", 3));
+		Assert.Contains("label HUD/LivesCounter: 10", HostRunner.After(output, "> screen", 3));
+		string wall = HostRunner.After(output, "> screen", 4);
+		Assert.Contains("label HUD/LivesCounter: 9", wall);
+		Assert.Contains("slider HUD/WaveProgress: 0.67", wall);
+		Assert.DoesNotContain("enemy ", wall);
+		string victory = HostRunner.After(output, "> screen", 5);
+		Assert.Contains("label KillSummaryLine(Clone)/KillCount: x 2", victory);
+		Assert.DoesNotContain("Perfect round", victory);
+		Assert.Contains("SummaryLine(Clone): Lives remaining: ^39", victory);
+		Assert.Contains("GameState change PRE_GAME -> SHOP_PRE", output);
+		Assert.Contains("label Panel/Title: Shop", HostRunner.After(output, "> screen", 6));
+		Assert.DoesNotContain("VictoryWindow", HostRunner.After(output, "> screen", 6));
+	}
+}
