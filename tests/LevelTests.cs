@@ -13,12 +13,12 @@ public class LevelTests
 
 	// Level 1: skeletons on lanes 2, 4 and 5 (x 170, 370, 470) 1, 3 and 5 s after spawning begins.
 	// Each shot is held for the sweet spot (100, a skeleton has 50) and aimed where its skeleton will be.
-	static readonly string ThreeShots = "wait 9\nscreen\n" + Shot(395, 181) + "wait 0.3\nscreen\n" + Shot(295, 167) + "wait 0.3\n";
+	static readonly string ThreeShots = Shot(395, 181) + "wait 0.3\nscreen\n" + Shot(295, 167) + "wait 0.3\n";
 
 	[Fact]
 	public void LevelOneToVictoryThenContinue()
 	{
-		string output = HostRunner.Run(ToLevelOne + "wait 6\nscreen\n" + ThreeShots + Shot(245, 157)
+		string output = HostRunner.Run(ToLevelOne + "wait 4.5\nscreen\nwait 4.5\nscreen\n" + ThreeShots + Shot(245, 157)
 			+ "wait 1\nscreen\nwait 7\nscreen\ntap 320 480\nwait 3\nscreen\nclick ContinueButton\nwait 2\nscreen\n");
 		string start = HostRunner.After(output, "> screen", 1), walked = HostRunner.After(output, "> screen", 2);
 		Assert.Contains("label HUD/LivesCounter: 10", start);
@@ -63,7 +63,7 @@ public class LevelTests
 	public void SkeletonAtTheWallTakesALifeThenShop()
 	{
 		// The third skeleton is left to walk into the wall.
-		string output = HostRunner.Run(ToLevelOne + ThreeShots + "wait 12\nscreen\nwait 8\nscreen\nwait 4\ntap 320 480\nwait 3\nscreen\nclick ShopButton\nwait 3\nscreen\n");
+		string output = HostRunner.Run(ToLevelOne + "wait 9\nscreen\n" + ThreeShots + "wait 12\nscreen\nwait 8\nscreen\nwait 4\ntap 320 480\nwait 3\nscreen\nclick ShopButton\nwait 3\nscreen\n");
 		Assert.Contains("enemy skeleton(Clone) at 470,", HostRunner.After(output, "> screen", 3));
 		Assert.Contains("label HUD/LivesCounter: 10", HostRunner.After(output, "> screen", 3));
 		string wall = HostRunner.After(output, "> screen", 4);
