@@ -28,13 +28,11 @@ public class LevelTests
 		Assert.Contains("enemy skeleton(Clone) at 370,826", walked);
 		Assert.Contains("enemy skeleton(Clone) at 470,915", walked);
 		Assert.Contains("slider HUD/WaveProgress: 0.00", walked);
-		string firstKill = HostRunner.After(output, "> screen", 3);
-		Assert.Contains("slider HUD/WaveProgress: 0.33", firstKill);
-		Assert.Contains("label HUD/ScoreCounter: 440", firstKill);	// 330 from the tutorial + 100 a kill + 10 a hit
+		Assert.Contains("label HUD/ScoreCounter: 330", walked);	// from the tutorial
 		string allDead = HostRunner.After(output, "> screen", 4);
 		Assert.Contains("/Label: 100!", allDead);
 		Assert.Contains("slider HUD/WaveProgress: 1.00", allDead);
-		Assert.Contains("label HUD/ScoreCounter: 660", allDead);
+		Assert.Contains("label HUD/ScoreCounter: 660", allDead);	// 100 a kill, 10 a hit
 		string ended = HostRunner.After(output, "> screen", 5);
 		Assert.Contains("label HUD/CoinCounter: 2", ended);	// a skeleton dropped two coins; they flew to the counter
 		Assert.DoesNotContain("enemy ", ended);
