@@ -57,7 +57,7 @@ public static partial class Prefabs
 	{
 		EnemyBehavior eb = Walker(name, size, size * 0.8f, 1, splitInto == null ? 1 : 3, 0.3f);
 		eb.deathEffectPrefab = null;
-		eb.movementPattern = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.25f, 1), new Keyframe(0.75f, -1), new Keyframe(1, 0));
+		eb.movementPattern = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.25f, 0.4f), new Keyframe(0.75f, -0.4f), new Keyframe(1, 0));
 		if (splitInto != null)
 			eb.splitUponDeathPrefab = Load("Prefabs/Enemies/" + splitInto);
 		return eb;

@@ -76,4 +76,30 @@ public class LevelTests
 		Assert.Contains("label Panel/Title: Shop", HostRunner.After(output, "> screen", 6));
 		Assert.DoesNotContain("VictoryWindow", HostRunner.After(output, "> screen", 6));
 	}
+
+	// Every level's enemies walk on one of the 6 lanes, and each kind has a kill-summary line (the
+	// victory window throws for a name without one); the levels grow.
+	[Fact]
+	public void LevelDataFitsLanesAndKillSummary()
+	{
+		string path = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources/JSON/normal_stages.json");
+		LitJson.JsonData levels = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(path))["levels"];
+		Assert.Equal(25, levels.Count);
+		int previous = 0;
+		for (int i = 0; i < levels.Count; i++)
+		{
+			int count = 0;
+			foreach (string list in new[] { "enemies", "random" })
+				for (int k = 0; k < levels[i][list].Count; k++)
+				{
+					LitJson.JsonData spawn = levels[i][list][k];
+					Assert.True(KillSummaryLine.enemyNameToSpriteName.ContainsKey(spawn["name"].ToString()));
+					if (list == "enemies")
+						Assert.InRange((int)spawn["lane"], 1, 6);
+					count += (int)spawn["numSpawn"];
+				}
+			Assert.True(count >= previous, "level " + (i + 1) + " has fewer enemies");
+			previous = count;
+		}
+	}
 }

@@ -1,6 +1,7 @@
 // Issue 8: every spell casts and acts. In-process: cooldown and channel timing, the statuses the spells'
 // effects put on an enemy. Through the host: the arcane charge and spells cast in a level.
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -166,5 +167,72 @@ public class SpellTests
 			foreach (EnemyBehavior e in new[] { near, farther, aside })
 				e.forceDie();
 		}
+	}
+
+	// Level 13 from a slot-1 save, spells equipped (FIRE, ICE, WIND, EARTH, NORMAL), 13 s into PLAY: a
+	// zombie at 170,877, ogres, blobs (asserted places follow the level's spawns). Tap: button n, then the field.
+	static string Level(string equipped, string script)
+	{
+		string prefs = HostRunner.NewPrefsFile();
+		File.WriteAllText(prefs, "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t13\ns\tSlot1_OwnedItems\tarcanebolt,"
+			+ equipped + "\ns\tSlot1_EquippedItems\t" + equipped + "\n");
+		return HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\nclick PlayButton\nwait 6\ntap 320 480\nwait 13\n"
+			+ script, prefs);
+	}
+	static string Tap(int n, int x, int y) { return "click ElementSelector(Clone)/Background#" + n + "\ntap " + x + " " + y + "\n"; }
+	static string Drag(int x, int y, double hold) { return "down 320 400\nmove " + x + " " + y + "\nwait " + hold + "\nup\n"; }
+	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
+
+	[Fact]
+	public void EachElementActsInALevelThenCoolsDownAndHandsBackTheBolt()
+	{
+		string o = Level("fireball,icebolt,whirlwind,boulder,arcanebolt", Tap(2, 170, 800) + "wait 1\nscreen\n"
+			+ Tap(2, 170, 760) + "wait 1\nscreen\n" + Drag(395, 125, 0.3) + "wait 1\nscreen\nwait 3\n"
+			+ Tap(1, 120, 690) + "wait 1\nscreen\n" + Tap(4, 515, 540) + "wait 0.7\nscreen\nwait 1\nscreen\n"
+			+ Tap(2, 170, 700) + "wait 0.9\nscreen\n" + Tap(2, 170, 700) + "wait 1\nscreen\nwait 1.5\n"
+			+ Tap(3, 466, 330) + "wait 0.5\nscreen\nwait 1\nscreen\n");
+		Assert.Contains("/Label: 75", Screen(o, 1)); // the ice bolt on the zombie
+		Assert.Contains("zombie(Clone) at 170,851", Screen(o, 1));
+		Assert.DoesNotContain("GotHit", Screen(o, 2)); // cooling down: the second tap fires nothing
+		Assert.Contains("*arcanebolt", HostRunner.After(o, "> up")); // the drag fires the bolt instead
+		Assert.Contains("/Label: 50", Screen(o, 3));
+		Assert.Contains("zombie(Clone) at 170,822", Screen(o, 3)); // slowed: 29 in 2.4 s (it walks 30 a second)
+		Assert.Equal(2, Screen(o, 4).Split("/Label: 100").Length - 1); // the fireball burns two
+		Assert.Contains("/Label: 75", Screen(o, 5)); // the boulder stuns the blob...
+		Assert.Contains("mediumblob(Clone) at 430,494", Screen(o, 5));
+		Assert.Contains("mediumblob(Clone) at 430,494", Screen(o, 6));
+		Assert.DoesNotContain("GotHit", Screen(o, 7)); // the ice bolt 9.5 s after its cast: still cooling down
+		Assert.Contains("/Label: 75", Screen(o, 8)); // 10.5 s: cast again
+		Assert.Contains("/Label: 200", Screen(o, 9)); // the whirlwind flings a blob back
+		Assert.Contains("mediumblob(Clone) at 380,352", Screen(o, 9));
+		Assert.Contains("mediumblob(Clone) at 378,780", Screen(o, 10));
+		Assert.DoesNotContain("Exception", o);
+	}
+
+	// Arcane missile (100): damage grows with the hold, crit only in the sweet spot (0.85-1.15 s); the
+	// flamethrower fires while held for 3 s, then cools down; storm and avalanche strike over the field.
+	[Fact]
+	public void ChargeSweetSpotFlamethrowerStormAndAvalanche()
+	{
+		string o = Level("flamethrower,,storm,avalanche,arcanemissile", Drag(395, 109, 0.2) + "wait 0.6\nscreen\n"
+			+ Drag(395, 117, 0.5) + "wait 0.6\nscreen\n" + Drag(395, 125, 0.75) + "wait 0.6\nscreen\n"
+			+ Drag(195, 130, 0.8) + "wait 0.6\nscreen\n" + Drag(195, 150, 1.1) + "wait 0.6\nscreen\n"
+			+ "click ElementSelector(Clone)/Background#1\ndown 238 806\nwait 0.9\nmove 420 880\nwait 0.8\n"
+			+ "move 570 880\nwait 1.6\nscreen\nmove 70 880\nwait 1.5\nscreen\nup\n"
+			+ "click ElementSelector(Clone)/Background#1\ndown 70 820\nwait 1\nup\nwait 0.5\nscreen\n"
+			+ Tap(3, 320, 600) + string.Concat(System.Linq.Enumerable.Repeat("wait 1\nscreen\n", 7)) + Tap(4, 320, 600) + "wait 1.5\nscreen\n");
+		Assert.Contains("/Label: 50\n", Screen(o, 1));
+		Assert.Contains("/Label: 75\n", Screen(o, 2));
+		Assert.Contains("/Label: 100\n", Screen(o, 3)); // 0.82 s: just before the sweet spot
+		Assert.Contains("/Label: 200!", Screen(o, 4)); // 0.87 s: in it, doubled
+		Assert.Contains("/Label: 100\n", Screen(o, 5)); // 1.17 s: past it
+		Assert.DoesNotContain("!", Screen(o, 3) + Screen(o, 5));
+		Assert.Contains("/Label: 150", Screen(o, 6)); // flames 2.3 to 3.3 s after the press
+		Assert.DoesNotContain("GotHit", Screen(o, 7)); // none after its channel time
+		Assert.DoesNotContain("GotHit", Screen(o, 8)); // cooling down
+		int storm = o.IndexOf("Background#3");
+		Assert.Contains("/Label: 100", o.Substring(storm, o.IndexOf("Background#4") - storm)); // lightning
+		Assert.Contains("/Label: 200", Screen(o, 16)); // falling rocks
+		Assert.DoesNotContain("Exception", o);
 	}
 }
