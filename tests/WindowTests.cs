@@ -1,0 +1,142 @@
+// Issues 9, 12, 13: game over and retry, save and continue, the pause menu and its debug options, the
+// end of the game, the ad and rating calls across restarts.
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class WindowTests
+{
+	const string ToShop = "wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\n";
+	const string Play = "click PlayButton\nwait 6\ntap 320 480\n";
+	const string Won = "tap 320 480\nwait 3\n";		// the end-of-round dialogue tapped away: the victory
+
+	static string Prefs(int level, int lives, string equipped = ",,,,arcanebolt", string file = null)
+	{
+		file = file ?? HostRunner.NewPrefsFile();
+		File.WriteAllText(file, "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t" + level + "\ni\tSlot1_Lives\t" + lives
+			+ "\ni\tSlot1_Coins\t150\ns\tSlot1_OwnedItems\tarcanebolt," + equipped + "\ns\tSlot1_EquippedItems\t" + equipped + "\n");
+		return file;
+	}
+
+	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
+	static int Y(string screen) { return int.Parse(Regex.Match(screen, @"enemy skeleton\(Clone\) at \d+,(\d+)").Groups[1].Value); }
+
+	[Fact]
+	public void GameOverRetryRestoresTheLevelStartThenMainMenu()
+	{
+		// One life, 150 coins; a heart bought (2 lives, 50 coins) before play, which saves that start.
+		string o = HostRunner.Run(ToShop + "click SpellSelector(Clone)#17\nclick BuyEquipButton\n" + Play + "wait 60\nscreen\n"
+			+ "click RetryButton\nwait 16\nscreen\n" + Play + "wait 2\nscreen\nwait 60\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 1));
+		string over = Screen(o, 1);
+		Assert.Contains("label GameOverWindow(Clone)/Title: Game Over", over);
+		Assert.Contains("button GameOverWindow(Clone)/RetryButton", over);
+		Assert.Contains("LivesCounter: 0", over);
+		string shop = Screen(o, 2);
+		Assert.Contains("GAMEOVER -> PRE_GAME", o);
+		Assert.Contains("label Panel/Lives: 2", shop);
+		Assert.Contains("label Panel/Coins: 50", shop);
+		Assert.DoesNotContain("GameOverWindow", shop);
+		Assert.Contains("LivesCounter: 2", Screen(o, 3));
+		Assert.Contains("AnnouncementText: Level 2", Screen(o, 3));
+		string menu = Screen(o, 4);
+		Assert.Contains("GAMEOVER -> MAIN_MENU", o);
+		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
+		Assert.DoesNotContain("GameOverWindow", menu);
+		Assert.DoesNotContain("Exception", o);
+	}
+
+	[Fact]
+	public void SaveAndContinueAcrossRestarts()
+	{
+		string prefs = HostRunner.NewPrefsFile();
+		// Debug on (for 1000 coins), new game, tutorial 1, level 1 won: saved before level 2.
+		HostRunner.Run("wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
+			+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
+			+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
+			+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n"
+			+ "click PauseButton\nclick GetMoneyButton\nclick ResumeButton\nwait 40\n" + Won, prefs);
+		// Continue: an empty slot does nothing; slot 1 resumes at level 2 through the shop; Gust bought, level 2 begun.
+		string o = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nscreen\nclick Slot2\nwait 1\nscreen\nclick Slot1\nwait 10\nscreen\n"
+			+ "click SpellSelector(Clone)#9\nclick BuyEquipButton\n" + Play + "wait 2\n", prefs);
+		Assert.Contains("label Slot1/Label: Slot 1: Level 2", Screen(o, 1));
+		Assert.Contains("label Slot2/Label: Slot 2: Empty", Screen(o, 1));
+		Assert.Contains("button LoadSavedGameScreen(Clone)/Slot1", Screen(o, 2));
+		string shop = Screen(o, 3);
+		Assert.Contains("Loading stage: 2", o);
+		Assert.Contains("label Panel/Coins: 1015", shop);
+		Assert.Contains("label Panel/Lives: 7", shop);
+		Assert.Contains("NORMAL_ROUND_PRE -> PLAY", o);
+		// Quit in level 2, start again: level 2's start with the spell bought.
+		o = HostRunner.Run(ToShop + "screen\n", prefs);
+		Assert.Contains("label Panel/Coins: 915", Screen(o, 1));
+		Assert.Equal(2, Regex.Matches(Screen(o, 1), "EquippedCheck: equipped").Count);	// the bolt and Gust
+		Assert.DoesNotContain("Exception", o);
+	}
+
+	[Fact]
+	public void PauseStopsTheLevelAndMainMenuLeavesIt()
+	{
+		string o = HostRunner.Run(ToShop + Play + "wait 20\nscreen\nclick PauseButton\nwait 3\nscreen\nclick ResumeButton\nwait 1\nscreen\n"
+			+ "key Escape\nwait 1\nscreen\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 10));
+		string play = Screen(o, 1), paused = Screen(o, 2), resumed = Screen(o, 3);
+		Assert.Contains("music: playing", play);
+		Assert.Contains("label HUD/LivesCounter: 10", play);
+		Assert.Contains("music: paused", paused);
+		Assert.Contains("button PauseMenuScreen(Clone)/ResumeButton", paused);
+		Assert.DoesNotContain("HUD/", paused);
+		Assert.DoesNotContain("PauseButton/PauseButton", paused);
+		Assert.DoesNotContain("GetHeartsButton", paused);		// no debug options outside debug mode
+		Assert.Equal(Y(play), Y(paused));
+		Assert.Contains("music: playing", resumed);
+		Assert.Contains("label HUD/LivesCounter: 10", resumed);
+		Assert.True(Y(resumed) < Y(paused) - 20);
+		Assert.Contains("button PauseMenuScreen(Clone)/MainMenuButton", Screen(o, 4));	// Escape pauses too
+		string menu = Screen(o, 5);
+		Assert.Contains("PLAY -> MAIN_MENU", o);
+		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
+		Assert.DoesNotContain("HUD/", menu);
+		Assert.DoesNotContain("PauseMenuScreen", menu);
+	}
+
+	// Level 13 with the ice bolt: a zombie at 170,875 after 15 s.
+	[Fact]
+	public void DebugOptionsInThePauseMenu()
+	{
+		string cast = "click ElementSelector(Clone)/Background#2\ntap 170 800\nwait 1\nscreen\n";
+		string o = HostRunner.Run("wait 4\nclick DebugButton\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\n" + Play + "wait 15\n"
+			+ "click PauseButton\nscreen\nclick GetHeartsButton\nclick GetMoneyButton\nclick ToggleZeroCooldownButton\n"
+			+ "click ToggleDebugTextButton\nclick ResumeButton\n" + cast + cast + "click PauseButton\nclick NextBonusButton\nwait 1\n",
+			Prefs(13, 10, ",icebolt,,,arcanebolt"));
+		string menu = Screen(o, 1);
+		foreach (string button in new[] { "GetHeartsButton", "GetMoneyButton", "NextBossButton", "NextBonusButton", "ToggleZeroCooldownButton", "ToggleDebugTextButton" })
+			Assert.Contains("button DebugMenuOptions/" + button, menu);
+		string first = Screen(o, 2);
+		Assert.Contains("label HUD/LivesCounter: 11", first);
+		Assert.Contains("label HUD/CoinCounter: 1150", first);
+		Assert.Contains("/Label: 75", first);
+		Assert.Matches(@"label DebugText/FpsText: \[ \d+ \]", first);
+		Assert.Matches(@"label DebugText/DebugInfo: stage: \d+ secs \| session: \d+ secs", first);
+		Assert.Contains("/Label: 75", Screen(o, 3));		// zero cooldown: the ice bolt casts again at once
+		Assert.Contains("Load BONUS Stage", HostRunner.After(o, "> click NextBonusButton"));
+	}
+
+	// The ad helper: the cross-promotion ad at each start, an ad on each victory, the rating prompt once,
+	// on the first victory from the third start on.
+	[Fact]
+	public void AdOnVictoryAndRatingFromTheThirdStart()
+	{
+		string prefs = Prefs(2, 20);
+		string level = ToShop + Play + "wait 60\n" + Won;
+		string first = HostRunner.Run(level, prefs), second = HostRunner.Run(level, prefs);
+		string third = HostRunner.Run(level + "click ContinueButton\nwait 6\ntap 320 480\nwait 70\n" + Won, prefs);
+		const string Ad = "AndroidJavaClass com.example.adlooperactivity.AdlooperActivity.";
+		foreach (string o in new[] { first, second, third })
+			Assert.Contains(Ad + "showXpromoAd(1)", o);
+		Assert.Contains(Ad + "showAd(\"default\", \"\", 2)", first);
+		Assert.Contains(Ad + "showAd(\"default\", \"\", 3)", second);
+		Assert.DoesNotContain("showRating", first + second);
+		Assert.Single(Regex.Matches(third, "showRating"));
+		Assert.True(third.IndexOf(Ad + "showRating(1)") < third.IndexOf(Ad + "showAd(\"default\", \"\", 5)"));
+		Assert.DoesNotContain(Ad + "showAd(\"default\", \"\", 4)", third);
+	}
+}
