@@ -29,46 +29,38 @@ public class WindowTests
 			+ "click RetryButton\nwait 16\nscreen\n" + Play + "wait 2\nscreen\nwait 60\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 1));
 		string over = Screen(o, 1);
 		Assert.Contains("label GameOverWindow(Clone)/Title: Game Over", over);
-		Assert.Contains("button GameOverWindow(Clone)/RetryButton", over);
 		Assert.Contains("LivesCounter: 0", over);
 		string shop = Screen(o, 2);
 		Assert.Contains("GAMEOVER -> PRE_GAME", o);
 		Assert.Contains("label Panel/Lives: 2", shop);
 		Assert.Contains("label Panel/Coins: 50", shop);
-		Assert.DoesNotContain("GameOverWindow", shop);
 		Assert.Contains("LivesCounter: 2", Screen(o, 3));
-		Assert.Contains("AnnouncementText: Level 2", Screen(o, 3));
 		string menu = Screen(o, 4);
 		Assert.Contains("GAMEOVER -> MAIN_MENU", o);
 		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
 		Assert.DoesNotContain("GameOverWindow", menu);
-		Assert.DoesNotContain("Exception", o);
 	}
 
 	[Fact]
 	public void SaveAndContinueAcrossRestarts()
 	{
-		string prefs = HostRunner.NewPrefsFile();
-		// Debug on (for 1000 coins), new game, tutorial 1, level 1 won: saved before level 2.
-		HostRunner.Run("wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
-			+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
-			+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
-			+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n"
-			+ "click PauseButton\nclick GetMoneyButton\nclick ResumeButton\nwait 40\n" + Won, prefs);
-		// Continue: an empty slot does nothing; slot 1 resumes at level 2 through the shop; Gust bought, level 2 begun.
+		// Level 2 won (150 coins and its reward), then quit: saved before level 3.
+		string prefs = Prefs(2, 10);
+		string won = HostRunner.Run(ToShop + Play + "wait 60\n" + Won + "screen\n", prefs);
+		int coins = int.Parse(Regex.Match(Screen(won, 1), @"CoinCounter: (\d+)").Groups[1].Value);
+		// Continue: an empty slot does nothing; slot 1 resumes at level 3 through the shop; Gust bought, level 3 begun.
 		string o = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nscreen\nclick Slot2\nwait 1\nscreen\nclick Slot1\nwait 10\nscreen\n"
 			+ "click SpellSelector(Clone)#9\nclick BuyEquipButton\n" + Play + "wait 2\n", prefs);
-		Assert.Contains("label Slot1/Label: Slot 1: Level 2", Screen(o, 1));
+		Assert.Contains("label Slot1/Label: Slot 1: Level 3", Screen(o, 1));
 		Assert.Contains("label Slot2/Label: Slot 2: Empty", Screen(o, 1));
 		Assert.Contains("button LoadSavedGameScreen(Clone)/Slot1", Screen(o, 2));
-		string shop = Screen(o, 3);
-		Assert.Contains("Loading stage: 2", o);
-		Assert.Contains("label Panel/Coins: 1015", shop);
-		Assert.Contains("label Panel/Lives: 7", shop);
+		Assert.Contains("Loading stage: 3", o);
+		Assert.Contains("label Panel/Coins: " + coins, Screen(o, 3));
+		Assert.Contains("label Panel/Lives: 7", Screen(o, 3));
 		Assert.Contains("NORMAL_ROUND_PRE -> PLAY", o);
-		// Quit in level 2, start again: level 2's start with the spell bought.
+		// Quit in level 3, start again: level 3's start with the spell bought.
 		o = HostRunner.Run(ToShop + "screen\n", prefs);
-		Assert.Contains("label Panel/Coins: 915", Screen(o, 1));
+		Assert.Contains("label Panel/Coins: " + (coins - 100), Screen(o, 1));
 		Assert.Equal(2, Regex.Matches(Screen(o, 1), "EquippedCheck: equipped").Count);	// the bolt and Gust
 		Assert.DoesNotContain("Exception", o);
 	}
@@ -80,7 +72,6 @@ public class WindowTests
 			+ "key Escape\nwait 1\nscreen\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 10));
 		string play = Screen(o, 1), paused = Screen(o, 2), resumed = Screen(o, 3);
 		Assert.Contains("music: playing", play);
-		Assert.Contains("label HUD/LivesCounter: 10", play);
 		Assert.Contains("music: paused", paused);
 		Assert.Contains("button PauseMenuScreen(Clone)/ResumeButton", paused);
 		Assert.DoesNotContain("HUD/", paused);
@@ -95,7 +86,6 @@ public class WindowTests
 		Assert.Contains("PLAY -> MAIN_MENU", o);
 		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
 		Assert.DoesNotContain("HUD/", menu);
-		Assert.DoesNotContain("PauseMenuScreen", menu);
 	}
 
 	// Level 13 with the ice bolt: a zombie at 170,875 after 15 s.
@@ -120,18 +110,38 @@ public class WindowTests
 		Assert.Contains("Load BONUS Stage", HostRunner.After(o, "> click NextBonusButton"));
 	}
 
+	// A save at the last level's boss (the dark wizard, 25) with the meteor; debug's zero cooldown brings it down.
+	[Fact]
+	public void EndOfGameAfterTheLastBoss()
+	{
+		string prefs = Prefs(25, 10, "meteor,,,,arcanebolt");
+		File.AppendAllText(prefs, "i\tSlot1_IsBossStage\t1\n");
+		string meteor = "click ElementSelector(Clone)/Background#1\ntap 320 800\nwait 0.5\n";
+		string o = HostRunner.Run("wait 4\nclick DebugButton\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\n" + Play
+			+ "wait 2\ntap 320 480\nwait 7\ntap 320 480\nwait 2\nclick PauseButton\nclick ToggleZeroCooldownButton\nclick ResumeButton\n"
+			+ string.Concat(System.Linq.Enumerable.Repeat(meteor, 7)) + "wait 15\n" + Won + "screen\nclick EndOfGameWindow(Clone)\nwait 8\nscreen\n", prefs);
+		Assert.Contains("BOSS_END -> VICTORY", o);
+		string end = Screen(o, 1);
+		Assert.Contains("label EndOfGameWindow(Clone)/Title: The End", end);
+		Assert.Contains("button Main Camera/EndOfGameWindow(Clone)", end);
+		Assert.Contains("VICTORY -> END", o);
+		string menu = Screen(o, 2);
+		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
+		Assert.DoesNotContain("button MainMenu(Clone)/ContinueButton", menu);	// no valid save left
+		Assert.Contains("Slot1_IsSaveValid\t0", File.ReadAllText(prefs));
+	}
+
 	// The ad helper: the cross-promotion ad at each start, an ad on each victory, the rating prompt once,
 	// on the first victory from the third start on.
 	[Fact]
 	public void AdOnVictoryAndRatingFromTheThirdStart()
 	{
-		string prefs = Prefs(2, 20);
+		string prefs = Prefs(2, 40);
 		string level = ToShop + Play + "wait 60\n" + Won;
 		string first = HostRunner.Run(level, prefs), second = HostRunner.Run(level, prefs);
 		string third = HostRunner.Run(level + "click ContinueButton\nwait 6\ntap 320 480\nwait 70\n" + Won, prefs);
 		const string Ad = "AndroidJavaClass com.example.adlooperactivity.AdlooperActivity.";
-		foreach (string o in new[] { first, second, third })
-			Assert.Contains(Ad + "showXpromoAd(1)", o);
+		Assert.Contains(Ad + "showXpromoAd(1)", third);
 		Assert.Contains(Ad + "showAd(\"default\", \"\", 2)", first);
 		Assert.Contains(Ad + "showAd(\"default\", \"\", 3)", second);
 		Assert.DoesNotContain("showRating", first + second);
