@@ -11,10 +11,7 @@ public class BonusTests
 {
 	// Debug on, New Game, slot 1, tutorial 1 (dialogue, the three dummies), level 1, pause, Next Bonus,
 	// the bonus dialogue tapped away: the round starts.
-	const string ToBonus = "wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
-		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
-		+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
-		+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 2\n"
+	static readonly string ToBonus = HostRunner.ToLevelOne(true) + "wait 1\n"
 		+ "click PauseButton\nwait 0.5\nclick NextBonusButton\nwait 1\nscreen\ntap 320 50\n";
 
 	// The drag that lands the bolt at world (x, y): from (320,400) back and sideways, held 0.5 s.

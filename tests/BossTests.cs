@@ -7,10 +7,7 @@ using Xunit;
 public class BossTests
 {
 	// Debug on, new game, tutorial 1 played through, into level 1.
-	const string ToLevelOne = "wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
-		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
-		+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
-		+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n";
+	static readonly string ToLevelOne = HostRunner.ToLevelOne(true);
 	const string NextBoss = "click PauseButton\nwait 0.1\nclick NextBossButton\nwait 1\n";
 	// From the shop: Play, then the before-danger, the danger and the boss's start dialogue tapped away.
 	const string PlayBoss = "click PlayButton\nwait 6\ntap 320 480\nwait 2\ntap 320 480\nwait 7\ntap 320 480\nwait 2\n";

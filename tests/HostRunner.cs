@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Globalization;
 
 public static class HostRunner
 {
@@ -10,6 +11,31 @@ public static class HostRunner
 	{
 		string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
 		return path;
+	}
+
+	// A slot-1 save before the given level, as PlayerPrefsManager keeps it.
+	public static string SaveInSlot1(int level, string owned, string equipped, int lives = 10, int coins = 0, string prefsFile = null)
+	{
+		prefsFile = prefsFile ?? NewPrefsFile();
+		File.WriteAllText(prefsFile, "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t" + level + "\ni\tSlot1_Lives\t" + lives
+			+ "\ni\tSlot1_Coins\t" + coins + "\ns\tSlot1_OwnedItems\t" + owned + "\ns\tSlot1_EquippedItems\t" + equipped + "\n");
+		return prefsFile;
+	}
+
+	// Drag back from (320,400) to (x,y), hold, release: an arcane bolt lands at (320 + 2(320 - x), 100 + 2.58(400 - y)).
+	public static string Drag(double x, double y, double hold)
+	{
+		return string.Format(CultureInfo.InvariantCulture, "down 320 400\nmove {0} {1}\nwait {2}\nup\n", x, y, hold);
+	}
+
+	// From the main menu to level 1 in play: New Game, slot 1, tutorial 1's dialogue, its three dummies
+	// shot, its end dialogue and level 1's tapped away. In debug mode when debug is set.
+	public static string ToLevelOne(bool debug)
+	{
+		return "wait 4\n" + (debug ? "click DebugButton\n" : "") + "click NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
+			+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
+			+ Drag(320, 200, 1) + "wait 0.6\n" + Drag(420, 200, 0.3) + "wait 0.5\n" + Drag(220, 200, 0.3)
+			+ "wait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n";
 	}
 
 	public static string Run(string script, string prefsFile = null, int seed = 1)

@@ -5,11 +5,8 @@ using Xunit;
 public class LevelTests
 {
 	// New game, tutorial 1 (three dummies shot), its dialogue, then level 1 starts (PLAY).
-	static string Shot(int x, int y, double hold = 1) { return "down 320 400\nmove " + x + " " + y + "\nwait " + hold + "\nup\n"; }
-	static readonly string ToLevelOne = "wait 4\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
-		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
-		+ Shot(320, 200) + "wait 0.6\n" + Shot(420, 200, 0.3) + "wait 0.5\n" + Shot(220, 200, 0.3)
-		+ "wait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n";
+	static string Shot(int x, int y, double hold = 1) { return HostRunner.Drag(x, y, hold); }
+	static readonly string ToLevelOne = HostRunner.ToLevelOne(false);
 
 	// Level 1: skeletons on lanes 2, 4 and 5 (x 170, 370, 470) 1, 3 and 5 s after spawning begins.
 	// Each shot is held for the sweet spot (100, a skeleton has 50) and aimed where its skeleton will be.

@@ -9,7 +9,7 @@ public class NewGameTests
 
 	// Drag back from (320,400) to (x,200), hold for the given time, release: the reticle lands at
 	// y 616, x = 320 + 2 * (320 - x), on the dummies at x 120, 320 (armored) and 520.
-	static string Shot(int x, double hold) { return "down 320 400\nmove " + x + " 200\nwait " + hold + "\nup\n"; }
+	static string Shot(int x, double hold) { return HostRunner.Drag(x, 200, hold); }
 
 	[Fact]
 	public void NewGameTutorialThenLevelOne()

@@ -1,20 +1,15 @@
 // Job 4: the shop (select, buy, equip, can't afford, hearts, Play) and tutorial 2 after the first
 // elemental spell. Spell selectors come in column order FIRE, ICE, WIND, EARTH, NORMAL, four each:
 // #5 Ice Bolt, #7 Frost Nova (1000), #9 Gust (100), #17 Heart (100, then 200...).
-using System.IO;
 using Xunit;
 
 public class ShopTests
 {
-	// A saved game in slot 1 before level 2: 450 coins, Ice Bolt and Ice Beam owned, Ice Beam equipped.
-	const string Save = "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t2\ni\tSlot1_Lives\t10\ni\tSlot1_Coins\t450\n"
-		+ "s\tSlot1_OwnedItems\tarcanebolt,icebolt,icebeam\ns\tSlot1_EquippedItems\t,icebeam,,,arcanebolt\n";
 
 	[Fact]
 	public void BuyEquipHeartsAndPlay()
 	{
-		string prefs = HostRunner.NewPrefsFile();
-		File.WriteAllText(prefs, Save);
+		string prefs = HostRunner.SaveInSlot1(2, "arcanebolt,icebolt,icebeam", ",icebeam,,,arcanebolt", 10, 450);
 		string output = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\nscreen\n"
 			+ "click SpellSelector(Clone)#5\nscreen\nclick BuyEquipButton\nscreen\n"
 			+ "click SpellSelector(Clone)#9\nscreen\nclick BuyEquipButton\nscreen\n"
@@ -65,10 +60,7 @@ public class ShopTests
 
 	// Debug mode, New Game, tutorial 1 (three bolts), level 1 with the debug +1000 coins, won as the
 	// skeletons pass the wall; then the victory window's Shop.
-	const string ToShop = "wait 4\nclick DebugButton\nclick NewGameButton\nwait 2\nclick Slot1\nwait 6\n"
-		+ "tap 320 480\nwait 0.5\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\n"
-		+ "down 320 400\nmove 320 200\nwait 1\nup\nwait 0.6\ndown 320 400\nmove 420 200\nwait 0.3\nup\nwait 0.5\n"
-		+ "down 320 400\nmove 220 200\nwait 0.3\nup\nwait 8\ntap 320 480\nwait 0.5\ntap 320 480\nwait 1\ntap 320 480\nwait 1\n"
+	static readonly string ToShop = HostRunner.ToLevelOne(true)
 		+ "click PauseButton\nclick GetMoneyButton\nclick ResumeButton\nwait 40\ntap 320 480\nwait 2\nclick ShopButton\nwait 10\n";
 
 	// The ice button is the second of the four element buttons (the arcane one is hidden in tutorial 2).

@@ -1,7 +1,6 @@
 // Issue 8: every spell casts and acts. In-process: cooldown and channel timing, the statuses the spells'
 // effects put on an enemy. Through the host: the arcane charge and spells cast in a level.
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -173,21 +172,18 @@ public class SpellTests
 	// zombie at 170,877, ogres, blobs (asserted places follow the level's spawns). Tap: button n, then the field.
 	static string Level(string equipped, string script)
 	{
-		string prefs = HostRunner.NewPrefsFile();
-		File.WriteAllText(prefs, "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t13\ns\tSlot1_OwnedItems\tarcanebolt,"
-			+ equipped + "\ns\tSlot1_EquippedItems\t" + equipped + "\n");
+		string prefs = HostRunner.SaveInSlot1(13, "arcanebolt," + equipped, equipped);
 		return HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nclick Slot1\nwait 10\nclick PlayButton\nwait 6\ntap 320 480\nwait 13\n"
 			+ script, prefs);
 	}
 	static string Tap(int n, int x, int y) { return "click ElementSelector(Clone)/Background#" + n + "\ntap " + x + " " + y + "\n"; }
-	static string Drag(int x, int y, double hold) { return "down 320 400\nmove " + x + " " + y + "\nwait " + hold + "\nup\n"; }
 	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
 
 	[Fact]
 	public void EachElementActsInALevelThenCoolsDownAndHandsBackTheBolt()
 	{
 		string o = Level("fireball,icebolt,whirlwind,boulder,arcanebolt", Tap(2, 170, 800) + "wait 1\nscreen\n"
-			+ Tap(2, 170, 760) + "wait 1\nscreen\n" + Drag(395, 125, 0.3) + "wait 1\nscreen\nwait 3\n"
+			+ Tap(2, 170, 760) + "wait 1\nscreen\n" + HostRunner.Drag(395, 125, 0.3) + "wait 1\nscreen\nwait 3\n"
 			+ Tap(1, 120, 690) + "wait 1\nscreen\n" + Tap(4, 515, 540) + "wait 0.7\nscreen\nwait 1\nscreen\n"
 			+ Tap(2, 170, 700) + "wait 0.9\nscreen\n" + Tap(2, 170, 700) + "wait 1\nscreen\nwait 1.5\n"
 			+ Tap(3, 466, 330) + "wait 0.5\nscreen\nwait 1\nscreen\n");
@@ -214,9 +210,9 @@ public class SpellTests
 	[Fact]
 	public void ChargeSweetSpotFlamethrowerStormAndAvalanche()
 	{
-		string o = Level("flamethrower,,storm,avalanche,arcanemissile", Drag(395, 109, 0.2) + "wait 0.6\nscreen\n"
-			+ Drag(395, 117, 0.5) + "wait 0.6\nscreen\n" + Drag(395, 125, 0.75) + "wait 0.6\nscreen\n"
-			+ Drag(195, 130, 0.8) + "wait 0.6\nscreen\n" + Drag(195, 150, 1.1) + "wait 0.6\nscreen\n"
+		string o = Level("flamethrower,,storm,avalanche,arcanemissile", HostRunner.Drag(395, 109, 0.2) + "wait 0.6\nscreen\n"
+			+ HostRunner.Drag(395, 117, 0.5) + "wait 0.6\nscreen\n" + HostRunner.Drag(395, 125, 0.75) + "wait 0.6\nscreen\n"
+			+ HostRunner.Drag(195, 130, 0.8) + "wait 0.6\nscreen\n" + HostRunner.Drag(195, 150, 1.1) + "wait 0.6\nscreen\n"
 			+ "click ElementSelector(Clone)/Background#1\ndown 238 806\nwait 0.9\nmove 420 880\nwait 0.8\n"
 			+ "move 570 880\nwait 1.6\nscreen\nmove 70 880\nwait 1.5\nscreen\nup\n"
 			+ "click ElementSelector(Clone)/Background#1\ndown 70 820\nwait 1\nup\nwait 0.5\nscreen\n"

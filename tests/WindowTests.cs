@@ -12,10 +12,7 @@ public class WindowTests
 
 	static string Prefs(int level, int lives, string equipped = ",,,,arcanebolt", string file = null)
 	{
-		file = file ?? HostRunner.NewPrefsFile();
-		File.WriteAllText(file, "i\tSlot1_IsSaveValid\t1\ni\tSlot1_Level\t" + level + "\ni\tSlot1_Lives\t" + lives
-			+ "\ni\tSlot1_Coins\t150\ns\tSlot1_OwnedItems\tarcanebolt," + equipped + "\ns\tSlot1_EquippedItems\t" + equipped + "\n");
-		return file;
+		return HostRunner.SaveInSlot1(level, "arcanebolt," + equipped, equipped, lives, 150, file);
 	}
 
 	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
