@@ -179,8 +179,8 @@ public static class Program
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 				Console.WriteLine("  label " + PathOf(go) + ": " + label.text.Replace("\n", " | "));
 			tk2dTextMesh mesh = go.GetComponent<tk2dTextMesh>();
-			if (mesh != null && !string.IsNullOrEmpty(mesh.text) && (mesh.renderer == null || mesh.renderer.enabled))
-				Console.WriteLine("  text " + PathOf(go) + ": " + mesh.text.Replace("\n", " | "));
+			if (mesh != null && !string.IsNullOrEmpty(mesh.shownText) && (mesh.renderer == null || mesh.renderer.enabled))
+				Console.WriteLine("  text " + PathOf(go) + ": " + mesh.shownText.Replace("\n", " | "));
 			UISlider slider = go.GetComponent<UISlider>();
 			if (slider != null)
 				Console.WriteLine("  slider " + PathOf(go) + ": " + slider.sliderValue.ToString("0.00"));

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (UIGrid, UIAnchor, UISlider: grid layout, anchor fields, slider value): own small code, not the plugin.
+// Stand-in for NGUI (UIGrid, UIAnchor, UISlider: grid layout, the anchor as a marker, slider value): own small code, not the plugin.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -38,11 +38,6 @@ public class UIGrid : MonoBehaviour
 
 public class UIAnchor : MonoBehaviour
 {
-	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
-
-	public Camera uiCamera;
-	public Side side = Side.Center;
-	public Vector2 relativeOffset;
 }
 
 public class UISlider : MonoBehaviour

@@ -6,7 +6,6 @@ public class UIWidget : MonoBehaviour
 	public Color color = Color.white;
 	public int depth;
 	public float alpha { get { return color.a; } set { Color c = color; c.a = value; color = c; } }
-	public virtual void MarkAsChanged() { }
 }
 
 public class UILabel : UIWidget

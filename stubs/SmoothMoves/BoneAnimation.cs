@@ -23,8 +23,6 @@ namespace SmoothMoves
 		public float clipLength = 1f;
 		public List<UserTriggerEvent> userTriggers = new List<UserTriggerEvent>();
 		public Color mMeshColor = Color.white;
-		readonly Dictionary<string, Color> boneColors = new Dictionary<string, Color>();
-		readonly Dictionary<string, string> swappedTextures = new Dictionary<string, string>();
 
 		public string currentClip;
 		public float clipTime;
@@ -64,8 +62,9 @@ namespace SmoothMoves
 		public void Stop() { currentClip = null; clipTime = 0f; queue.Clear(); }
 
 		public void SetMeshColor(Color color) { mMeshColor = color; }
+		[System.NonSerialized] public Dictionary<string, Color> boneColors = new Dictionary<string, Color>();
+		[System.NonSerialized] public Dictionary<string, string> swappedTextures = new Dictionary<string, string>();
 		public void SetBoneColor(string boneName, Color color, float blendWeight) { boneColors[boneName] = color; }
-		public Color GetBoneColor(string boneName) { Color c; return boneColors.TryGetValue(boneName, out c) ? c : Color.white; }
 		public void SwapTexture(string fromAtlas, string fromTexture, string toAtlas, string toTexture) { swappedTextures[fromAtlas + "/" + fromTexture] = toAtlas + "/" + toTexture; }
 
 		public void RegisterUserTriggerDelegate(UserTriggerDelegate d) { triggers -= d; triggers += d; }

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-	public class AndroidJavaClass : IDisposable
+	public class AndroidJavaClass
 	{
 		readonly string className;
 
@@ -17,7 +17,5 @@ namespace UnityEngine
 				parts[i] = args[i] is string ? "\"" + args[i] + "\"" : Convert.ToString(args[i], CultureInfo.InvariantCulture);
 			Engine.Output("AndroidJavaClass " + className + "." + methodName + "(" + string.Join(", ", parts) + ")");
 		}
-
-		public void Dispose() { }
 	}
 }

@@ -6,27 +6,17 @@ namespace UnityEngine
 {
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 
 	public class AnimationState
 	{
 		public string name;
 		public bool enabled;
-		public float weight;
 		public float speed = 1f;
-		public float time;
-		public float length;
 		public int layer;
-		public WrapMode wrapMode;
-		public AnimationBlendMode blendMode;
-		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
-		public float normalizedSpeed { get { return length > 0f ? speed / length : 0f; } set { speed = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
 	{
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 		readonly List<AnimationState> states = new List<AnimationState>();
 
 		// A stand-in has no clips: a state is made on first use of its name.
@@ -35,39 +25,30 @@ namespace UnityEngine
 			get
 			{
 				foreach (AnimationState s in states) if (s.name == name) return s;
-				AnimationState n = new AnimationState { name = name, wrapMode = wrapMode };
+				AnimationState n = new AnimationState { name = name };
 				states.Add(n);
 				return n;
 			}
 		}
 
-		public int GetClipCount() { return states.Count; }
-		public bool isPlaying { get { foreach (AnimationState s in states) if (s.enabled) return true; return false; } }
-		public bool IsPlaying(string name) { foreach (AnimationState s in states) if (s.name == name) return s.enabled; return false; }
-
 		public bool Play() { return states.Count > 0 && Play(states[0].name); }
-		public bool Play(PlayMode mode) { return states.Count > 0 && Play(states[0].name, mode); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play(string name, PlayMode mode)
 		{
 			AnimationState st = this[name];
 			foreach (AnimationState s in states)
-				if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) { s.enabled = false; s.time = 0f; }
-			st.enabled = true; st.weight = 1f; st.time = 0f;
+				if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) s.enabled = false;
+			st.enabled = true;
 			return true;
 		}
 		public void CrossFade(string name) { CrossFade(name, 0.3f, PlayMode.StopSameLayer); }
-		public void CrossFade(string name, float fadeLength) { CrossFade(name, fadeLength, PlayMode.StopSameLayer); }
 		public void CrossFade(string name, float fadeLength, PlayMode mode)
 		{
 			AnimationState st = this[name];
 			if (st.enabled) { foreach (AnimationState s in states) if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) s.enabled = false; }
 			else Play(name, mode);
 		}
-		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; } }
-		public void Stop(string name) { foreach (AnimationState s in states) if (s.name == name) { s.enabled = false; s.time = 0f; } }
-		public void Rewind() { foreach (AnimationState s in states) s.time = 0f; }
-		public void Sample() { }
+		public void Stop() { foreach (AnimationState s in states) s.enabled = false; }
 
 		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
 	}
@@ -75,9 +56,8 @@ namespace UnityEngine
 	public struct Keyframe
 	{
 		public float time, value, inTangent, outTangent;
-		public int tangentMode;
-		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; tangentMode = 0; }
-		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; tangentMode = 0; }
+		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
+		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
 	}
 
 	[System.Serializable]
@@ -96,25 +76,11 @@ namespace UnityEngine
 			set { k = value == null ? new Keyframe[0] : (Keyframe[])value.Clone(); System.Array.Sort(k, (a, b) => a.time.CompareTo(b.time)); }
 		}
 		public int length { get { return k.Length; } }
-		public Keyframe this[int index] { get { return k[index]; } }
-
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-		public int AddKey(Keyframe key)
-		{
-			foreach (Keyframe e in k) if (e.time == key.time) return -1;
-			var l = new List<Keyframe>(k); l.Add(key); keys = l.ToArray();
-			return System.Array.FindIndex(k, e => e.time == key.time);
-		}
-		public void RemoveKey(int index) { var l = new List<Keyframe>(k); l.RemoveAt(index); k = l.ToArray(); }
 
 		public static AnimationCurve Linear(float t0, float v0, float t1, float v1)
 		{
 			float tan = t1 != t0 ? (v1 - v0) / (t1 - t0) : 0f;
 			return new AnimationCurve(new Keyframe(t0, v0, 0f, tan), new Keyframe(t1, v1, tan, 0f));
-		}
-		public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1)
-		{
-			return new AnimationCurve(new Keyframe(t0, v0, 0f, 0f), new Keyframe(t1, v1, 0f, 0f));
 		}
 
 		static float Wrap(float t, float start, float end, WrapMode mode)

@@ -21,7 +21,6 @@ namespace UnityEngine
 		byte[] data;
 		public TextAsset(string name, byte[] data) { objName = name; this.data = data; }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
-		public byte[] bytes { get { return data; } }
 		public override string ToString() { return text; }
 	}
 

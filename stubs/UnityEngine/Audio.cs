@@ -4,7 +4,6 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length;
-		public AudioClip() { }
 		public AudioClip(string name, float length = 0f) { this.name = name; this.length = length; }
 	}
 
@@ -14,9 +13,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
-		public float time;
 		[System.NonSerialized] bool playing, paused;
 		[System.NonSerialized] float playStart;
 
@@ -31,13 +27,9 @@ namespace UnityEngine
 		}
 
 		public void Play() { playing = true; paused = false; playStart = Time.time; }
-		public void Play(ulong delay) { Play(); }
 		public void PlayDelayed(float delay) { playing = true; paused = false; playStart = Time.time + delay; }
 		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-		public void Stop() { playing = false; paused = false; }
 		public void Pause() { if (playing) paused = true; }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 	}
 }

@@ -20,8 +20,6 @@ namespace UnityEngine
 		public Vector3 ScreenToWorldPoint(Vector3 p) { return p + transform.position; }
 		public Vector3 WorldToScreenPoint(Vector3 p) { return p - transform.position; }
 		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 p) { return new Vector3(p.x * Screen.width, p.y * Screen.height, p.z); }
 		public Vector3 WorldToViewportPoint(Vector3 p) { return ScreenToViewportPoint(WorldToScreenPoint(p)); }
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(ViewportToScreenPoint(p)); }
 	}
 }

@@ -4,8 +4,6 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static string HostClicked;
-		public static Color color = Color.white;
-		public static bool enabled = true;
 
 		public static bool Button(Rect position, string text)
 		{
@@ -13,7 +11,5 @@ namespace UnityEngine
 			HostClicked = null;
 			return true;
 		}
-		public static void Label(Rect position, string text) { }
-		public static void Box(Rect position, string text) { }
 	}
 }

@@ -57,7 +57,7 @@ namespace UnityEngine
 			{
 				if (touchCount == 0) return new Touch[0];
 				TouchPhase ph = downNow ? TouchPhase.Began : upNow ? TouchPhase.Ended : pos != lastPos ? TouchPhase.Moved : TouchPhase.Stationary;
-				return new[] { new Touch { fingerId = 0, position = pos, deltaPosition = downNow ? Vector2.zero : pos - lastPos, deltaTime = Time.deltaTime, tapCount = 1, phase = ph } };
+				return new[] { new Touch { position = pos, phase = ph } };
 			}
 		}
 	}

@@ -1,6 +1,4 @@
 // Stand-in for the Unity 4 engine (UnityEngine): Object (destroyed-is-null equality, Instantiate, Destroy, DontDestroyOnLoad). Not the real engine.
-using System;
-
 namespace UnityEngine
 {
 	public class Object
@@ -11,8 +9,6 @@ namespace UnityEngine
 		internal string objName = "";
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-
-		public int GetInstanceID() { return instanceId; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 

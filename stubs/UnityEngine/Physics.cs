@@ -72,10 +72,7 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
-		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public struct LayerMask
@@ -95,7 +92,7 @@ namespace UnityEngine
 			{
 				float t;
 				if (RayBox(origin, d, c.bounds, out t) && t <= distance)
-					hits.Add(new RaycastHit { collider = c, distance = t, point = origin + d * t });
+					hits.Add(new RaycastHit { collider = c });
 			}
 			return hits.ToArray();
 		}

@@ -14,7 +14,6 @@ namespace UnityEngine
 			return env != null && int.TryParse(env.Trim(), out s) ? new System.Random(s) : new System.Random();
 		}
 
-		public static int seed { set { rng = new System.Random(value); } }
 		public static float value { get { return (float)(rng.Next(0, 16777217) / 16777216.0); } }
 		public static float Range(float min, float max) { return min + (max - min) * value; }
 		public static int Range(int min, int max) { return min < max ? rng.Next(min, max) : min; }
@@ -23,10 +22,5 @@ namespace UnityEngine
 		{
 			get { float a = Range(0f, 2f * Mathf.PI), r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); }
 		}
-		public static Vector3 onUnitSphere
-		{
-			get { float z = Range(-1f, 1f), a = Range(0f, 2f * Mathf.PI), r = Mathf.Sqrt(1f - z * z); return new Vector3(Mathf.Cos(a) * r, Mathf.Sin(a) * r, z); }
-		}
-		public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
 	}
 }

@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public class Shader : Object
 	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	public class Material : Object
@@ -15,7 +14,6 @@ namespace UnityEngine
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
 		public Material() { colors["_Color"] = Color.white; }
-		public Material(Shader shader) : this() { this.shader = shader; }
 		public Material(Material source)
 		{
 			name = source.name; shader = source.shader;
@@ -31,8 +29,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public bool castShadows, receiveShadows;
-		public int sortingOrder;
 		public Material[] sharedMaterials = new Material[0];
 		[System.NonSerialized] bool instanced;
 
@@ -62,8 +58,6 @@ namespace UnityEngine
 			get { if (sharedMaterials.Length == 0) { sharedMaterials = new[] { new Material() }; instanced = true; } return materials[0]; }
 			set { sharedMaterial = value; instanced = true; }
 		}
-
-		public bool isVisible { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
 
 		// World box of the local bounds: the MeshFilter's mesh, else a component's GetBounds() (sprites), else a point.
 		public Bounds bounds
@@ -97,32 +91,18 @@ namespace UnityEngine
 		Vector3[] verts = new Vector3[0];
 		Vector2[] uvs = new Vector2[0];
 		Color[] cols = new Color[0];
-		int[] tris = new int[0];
-		Vector3[] norms = new Vector3[0];
 		Bounds box;
 
 		public Mesh() { }
 		internal Mesh(Mesh m)
 		{
-			name = m.name + " Instance"; verts = m.verts; uvs = m.uvs; cols = m.cols; tris = m.tris; norms = m.norms; box = m.box;
+			name = m.name + " Instance"; verts = m.verts; uvs = m.uvs; cols = m.cols; box = m.box;
 		}
 
-		public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = value == null ? new Vector3[0] : (Vector3[])value.Clone(); RecalculateBounds(); } }
 		public Vector2[] uv { get { return (Vector2[])uvs.Clone(); } set { uvs = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
 		public Color[] colors { get { return (Color[])cols.Clone(); } set { cols = value == null ? new Color[0] : (Color[])value.Clone(); } }
-		public int[] triangles { get { return (int[])tris.Clone(); } set { tris = value == null ? new int[0] : (int[])value.Clone(); } }
-		public Vector3[] normals { get { return (Vector3[])norms.Clone(); } set { norms = value == null ? new Vector3[0] : (Vector3[])value.Clone(); } }
 		public int vertexCount { get { return verts.Length; } }
 		public Bounds bounds { get { return box; } set { box = value; } }
-
-		public void Clear() { verts = new Vector3[0]; uvs = new Vector2[0]; cols = new Color[0]; tris = new int[0]; norms = new Vector3[0]; box = new Bounds(); }
-		public void RecalculateBounds()
-		{
-			if (verts.Length == 0) { box = new Bounds(); return; }
-			box = new Bounds(verts[0], Vector3.zero);
-			foreach (Vector3 v in verts) box.Encapsulate(v);
-		}
-		public void RecalculateNormals() { }
 	}
 
 	public class MeshFilter : Component

@@ -5,7 +5,5 @@ namespace UnityEngine
 	{
 		public static int width = 640;
 		public static int height = 960;
-		public static float dpi = 0f;
-		public static int sleepTimeout = -2;
 	}
 }

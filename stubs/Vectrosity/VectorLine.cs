@@ -1,4 +1,4 @@
-// Stand-in for Vectrosity (VectorLine, LineType: line points, width and segment colours; drawing is a no-op): own small code, not the plugin.
+// Stand-in for Vectrosity (VectorLine, LineType: line points and segment colours; drawing is a no-op): own small code, not the plugin.
 using UnityEngine;
 
 namespace Vectrosity
@@ -7,21 +7,16 @@ namespace Vectrosity
 
 	public class VectorLine
 	{
-		public string name;
 		public Vector3[] points3;
-		public Material material;
-		public float lineWidth;
-		public LineType lineType;
 		public bool active = true;
 		public Color[] segmentColors;
-		public float textureScale;
-		public int drawCount;	// how many times Draw/Draw3D ran
+		public float textureScale = 1f;
 		Color lineColor;
 
 		public VectorLine(string name, Vector3[] points, Color color, Material material, float width, LineType lineType)
 		{
-			this.name = name; points3 = points; this.material = material; lineWidth = width; this.lineType = lineType;
-			segmentColors = new Color[Mathf.Max(0, lineType == LineType.Continuous ? points.Length - 1 : points.Length / 2)];
+			points3 = points;
+			segmentColors = new Color[System.Math.Max(0, lineType == LineType.Continuous ? points.Length - 1 : points.Length / 2)];
 			SetColor(color);
 		}
 
@@ -36,12 +31,10 @@ namespace Vectrosity
 		// Segments startIndex..endIndex inclusive, clamped to the line.
 		public void SetColor(Color c, int startIndex, int endIndex)
 		{
-			int a = Mathf.Max(0, startIndex), b = Mathf.Min(segmentColors.Length - 1, endIndex);
-			for (int i = a; i <= b; i++) segmentColors[i] = c;
+			for (int i = System.Math.Max(0, startIndex); i <= System.Math.Min(segmentColors.Length - 1, endIndex); i++) segmentColors[i] = c;
 		}
 
 		public void SetTextureScale(float scale) { textureScale = scale; }
-		public void Draw() { drawCount++; }
-		public void Draw3D() { drawCount++; }
+		public void Draw3D() { }	// nothing is drawn: the points and colours are the line
 	}
 }

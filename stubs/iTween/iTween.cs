@@ -37,26 +37,17 @@ public class iTween : MonoBehaviour
 		return h;
 	}
 
-	public static void MoveTo(GameObject target, Vector3 position, float time) { MoveTo(target, Hash("position", position, "time", time)); }
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, "move", "to"); }
-	public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, "scale", "to"); }
-	public static void ScaleFrom(GameObject target, Vector3 scale, float time) { ScaleFrom(target, Hash("scale", scale, "time", time)); }
 	public static void ScaleFrom(GameObject target, Hashtable args) { Launch(target, args, "scale", "from"); }
-	public static void RotateTo(GameObject target, Vector3 rotation, float time) { RotateTo(target, Hash("rotation", rotation, "time", time)); }
 	public static void RotateTo(GameObject target, Hashtable args) { Launch(target, args, "rotate", "to"); }
-	public static void ShakePosition(GameObject target, Vector3 amount, float time) { ShakePosition(target, Hash("amount", amount, "time", time)); }
-	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, "shake", "position"); }
 	public static void ShakeRotation(GameObject target, Vector3 amount, float time) { ShakeRotation(target, Hash("amount", amount, "time", time)); }
 	public static void ShakeRotation(GameObject target, Hashtable args) { Launch(target, args, "shake", "rotation"); }
 
-	public static void Stop(GameObject target) { Stop(target, ""); }
-	// type: a prefix of the tween's type and method, e.g. "move", "scale", "rotateto", "shake".
-	public static void Stop(GameObject target, string type)
+	public static void Stop(GameObject target)
 	{
 		if (!target) return;
-		foreach (iTween t in target.GetComponents<iTween>())
-			if ((t.type + t.method).StartsWith(type ?? "", StringComparison.OrdinalIgnoreCase)) t.Kill();
+		foreach (iTween t in target.GetComponents<iTween>()) t.Kill();
 	}
 
 	static void Launch(GameObject target, Hashtable h, string type, string method)

@@ -4,17 +4,14 @@ using UnityEngine;
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text = "";
+	public string shownText = "";	// what the mesh shows: the text as of the last Commit
 	public Color color = Color.white;
-	public Vector3 scale = Vector3.one;
-	public int maxChars = 16;
-	public string renderedText = "";	// what the mesh shows: the text as of the last Commit, cut to maxChars
 
-	public void Commit() { string t = text ?? ""; renderedText = t.Length > maxChars ? t.Substring(0, maxChars) : t; }
+	public void Commit() { shownText = text; }
 }
 
 public class tk2dButton : MonoBehaviour
 {
-	public Camera viewCamera;
 	public string buttonDownSprite = "button_down";
 	public string buttonUpSprite = "button_up";
 	public string buttonPressedSprite = "button_up";
@@ -31,9 +28,4 @@ public class tk2dButton : MonoBehaviour
 
 public class tk2dCameraAnchor : MonoBehaviour
 {
-	public enum Anchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
-	public Anchor anchor;
-	public Vector2 offset = Vector2.zero;
-	public Camera tk2dCamera;
 }
