@@ -104,13 +104,21 @@ public static class Program
 		return parent == null ? go.name : parent.gameObject.name + "/" + go.name;
 	}
 
-	// On screen: inside the 640x960 view of the camera it is drawn by (the UI camera for what lies under it).
-	static bool OnScreen(GameObject go)
+	static Camera CameraOf(GameObject go)
 	{
-		Camera camera = Camera.main;
 		for (Transform t = go.transform; t != null; t = t.parent)
 			if (t.gameObject.tag == "UICamera")
-				camera = t.GetComponent<Camera>();
+				return t.GetComponent<Camera>();
+		return Camera.main;
+	}
+
+	// Inside the 640x960 view of the camera it is drawn by, and not shrunk to nothing.
+	static bool OnScreen(GameObject go)
+	{
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (t.localScale.x == 0 || t.localScale.y == 0)
+				return false;
+		Camera camera = CameraOf(go);
 		if (camera == null)
 			return true;
 		Vector3 point = camera.WorldToScreenPoint(go.transform.position);

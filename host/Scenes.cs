@@ -190,7 +190,8 @@ public static class Scenes
 		WaveProgress wave = Obj("WaveProgress", hud, 0, 440).AddComponent<WaveProgress>();
 		wave.slider = wave.gameObject.AddComponent<UISlider>();
 		wave.progressBarLabel = Label(wave.gameObject, "WaveLabel", "");
-		wave.gameObject.AddComponent<UIShow>().activeStates = System.Array.FindAll(show.activeStates, s => s < GameStates.BOSS_PRE || s > GameStates.BOSS_END);	// the boss bar stands in for it
+		wave.gameObject.AddComponent<UIShow>().activeStates = new GameStates[] { GameStates.PLAY, GameStates.NORMAL_ROUND_PRE,
+			GameStates.NORMAL_ROUND_END, GameStates.TEACH_SPELL_PRE, GameStates.TEACH_SPELL, GameStates.TEACH_SPELL_END };	// normal and tutorial rounds: a boss or bonus stage has no waves
 
 		GameObject bossBar = Obj("BossHP", anchor, 0, 400);
 		UIShow bossShow = bossBar.AddComponent<UIShow>();
