@@ -28,8 +28,8 @@ namespace UnityEngine
 
 		public void Play() { playing = true; paused = false; playStart = Time.time; }
 		public void PlayDelayed(float delay) { playing = true; paused = false; playStart = Time.time + delay; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip) { }	// a one-shot is sound only: the source's own clip and state stay
 		public void Pause() { if (playing) paused = true; }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }	// sound only, and no sound is played
 	}
 }
