@@ -7,7 +7,7 @@ public static partial class Prefabs
 {
 	static void Register_Tutorial()
 	{
-		Engine.RegisterPrefab("Scene/NewGameSaveSlotScreen", NewGameSaveSlotScreen);
+		Engine.RegisterPrefab("Scene/NewGameSaveSlotScreen", () => SaveSlotScreen("NewGameSaveSlotScreen", "New Game: choose a save slot", false));
 		Engine.RegisterPrefab("Scene/DialogueBox", DialogueBoxWindow);
 		Engine.RegisterPrefab("Prefabs/Player/TutorialHand", () => Hand("TutorialHand").AddComponent<TapHandFirst>().gameObject);
 		Engine.RegisterPrefab("Prefabs/TapHandSecond", () => Hand("TapHandSecond").AddComponent<TapHandSecond>().gameObject);
@@ -18,17 +18,19 @@ public static partial class Prefabs
 		Engine.RegisterPrefab("Prefabs/Effects/arcanebolt", ArcaneBoltEffect);
 	}
 
-	// Three slots; each starts a new game in its slot (a saved game there is overwritten).
-	static GameObject NewGameSaveSlotScreen()
+	// Three slots; on the new-game screen each starts a new game in its slot (a saved game there is
+	// overwritten), on the load screen a slot with a save loads it and an empty one does nothing.
+	static GameObject SaveSlotScreen(string name, string title, bool load)
 	{
-		GameObject screen = Obj("NewGameSaveSlotScreen");
+		GameObject screen = Obj(name);
 		screen.AddComponent<Transition_FromOffScreen>().fromDirection = Transition_FromOffScreen.FromDirection.TOP;
-		Label(screen, "Title", "New Game: choose a save slot", 0, 250);
+		Label(screen, "Title", title, 0, 250);
 		for (int slot = 1; slot <= 3; slot++)
 		{
 			GameObject button = Button(screen, "Slot" + slot, null, null, null, 0, 220 - slot * 110);
 			SaveSlotButton slotButton = button.AddComponent<SaveSlotButton>();
 			slotButton.slotNum = slot;
+			slotButton.loadSavedGame = load;
 			slotButton.screen = screen;
 			slotButton.label = Label(button, "Label", "Slot " + slot);
 		}

@@ -8,7 +8,7 @@ public static partial class Prefabs
 	static void Register_Windows()
 	{
 		Engine.RegisterPrefab("Scene/GameOverWindow", GameOverWindow);
-		Engine.RegisterPrefab("Scene/LoadSavedGameScreen", LoadSavedGameScreen);
+		Engine.RegisterPrefab("Scene/LoadSavedGameScreen", () => SaveSlotScreen("LoadSavedGameScreen", "Continue: choose a save slot", true));
 		Engine.RegisterPrefab("Prefabs/GUI/PauseMenuScreen", PauseMenuScreen);
 		Engine.RegisterPrefab("Scene/EndOfGameWindow", EndOfGameWindow);
 	}
@@ -24,24 +24,6 @@ public static partial class Prefabs
 		Button(window, "RetryButton", "Retry", window, "Retry", 0, 0);
 		Button(window, "MainMenuButton", "Main Menu", window, "MainMenu", 0, -100);
 		return window;
-	}
-
-	// Three slots; a slot with a save loads it, an empty one does nothing.
-	static GameObject LoadSavedGameScreen()
-	{
-		GameObject screen = Obj("LoadSavedGameScreen");
-		screen.AddComponent<Transition_FromOffScreen>().fromDirection = Transition_FromOffScreen.FromDirection.TOP;
-		Label(screen, "Title", "Continue: choose a save slot", 0, 250);
-		for (int slot = 1; slot <= 3; slot++)
-		{
-			SaveSlotButton slotButton = Button(screen, "Slot" + slot, null, null, null, 0, 220 - slot * 110).AddComponent<SaveSlotButton>();
-			slotButton.slotNum = slot;
-			slotButton.loadSavedGame = true;
-			slotButton.screen = screen;
-			slotButton.label = Label(slotButton.gameObject, "Label", "Slot " + slot);
-		}
-		Button(screen, "BackButton", "Back", null, null, 0, -250).AddComponent<BackToMainMenuButton>();
-		return screen;
 	}
 
 	// Under the NGUI anchor, in place of the HUD it hides; the debug options show in debug mode only.
