@@ -32,7 +32,9 @@ public static partial class Prefabs
 			slotButton.slotNum = slot;
 			slotButton.loadSavedGame = load;
 			slotButton.screen = screen;
-			slotButton.label = Label(button, "Label", "Slot " + slot);
+			SaveSlotLvlNum slotLabel = button.AddComponent<SaveSlotLvlNum>();
+			slotLabel.slotNum = slot;
+			slotLabel.label = Label(button, "Label", "Slot " + slot);
 		}
 		Button(screen, "BackButton", "Back", null, null, 0, -250).AddComponent<BackToMainMenuButton>();
 		return screen;

@@ -2,19 +2,12 @@ using UnityEngine;
 
 // A save slot on the new-game screen (starts a new game in the slot) or, with loadSavedGame set, on the
 // load-saved-game screen (loads the slot's save, only if it has one). A chosen slot flips the view over
-// to the field, then starts the game and closes the screen.
+// to the field, then starts the game and closes the screen. The slot's label is SaveSlotLvlNum's.
 public class SaveSlotButton : MonoBehaviour {
 	
 	public int slotNum = 1;
 	public bool loadSavedGame;
 	public GameObject screen;
-	public UILabel label;
-	
-	void Start () {
-		if(label != null) {
-			label.text = "Slot " + slotNum + ": " + (PlayerPrefsManager.isSaveValid(slotNum) ? "Level " + PlayerPrefsManager.getSavedLevelNum(slotNum) : "Empty");
-		}
-	}
 	
 	void OnClick () {
 		if(loadSavedGame && !PlayerPrefsManager.isSaveValid(slotNum)) {

@@ -7,7 +7,7 @@ public class SaveSlotLvlNum : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		
+		label.text = "Slot " + slotNum + ": " + (PlayerPrefsManager.isSaveValid(slotNum) ? "Level " + PlayerPrefsManager.getSavedLevelNum(slotNum) : "Empty");
 	}
 	
 	
