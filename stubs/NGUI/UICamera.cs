@@ -17,20 +17,16 @@ public class UICamera : MonoBehaviour
 			GameObject tagged = GameObject.FindGameObjectWithTag("UICamera");
 			return tagged ? tagged.GetComponent<Camera>() : null;
 		}
-		set { current = value; }
 	}
 
 	void Awake() { if (!all.Contains(this)) all.Add(this); }
 	void OnDestroy() { all.Remove(this); }
 
+	// Every camera here draws every layer: the first live UI camera.
 	public static UICamera FindCameraForLayer(int layer)
 	{
 		foreach (UICamera c in all)
-		{
-			if (!c || !c.gameObject.activeInHierarchy) continue;
-			Camera cam = c.GetComponent<Camera>();
-			if (cam && (cam.cullingMask & (1 << layer)) != 0) return c;
-		}
+			if (c && c.gameObject.activeInHierarchy && c.GetComponent<Camera>()) return c;
 		return null;
 	}
 

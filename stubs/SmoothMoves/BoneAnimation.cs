@@ -1,4 +1,4 @@
-// Stand-in for SmoothMoves (BoneAnimation, UserTriggerEvent, Sprite: clip state on a simple timeline, colours, user triggers): own small code, not the plugin.
+// Stand-in for SmoothMoves (BoneAnimation, UserTriggerEvent, Sprite: clip state on a simple timeline, colours, the trigger delegate): own small code, not the plugin.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,35 +6,26 @@ namespace SmoothMoves
 {
 	public class UserTriggerEvent
 	{
-		public string animationName = "";
 		public string boneName = "";
 		public string tag = "";
-		public float normalizedTime;	// where in its clip the trigger sits, 0..1
 	}
 
 	public delegate void UserTriggerDelegate(UserTriggerEvent triggerEvent);
 
-	// Each clip lasts clipLength seconds of game time. Clips named in loopingClips wrap; the others play once
-	// and then the next queued clip (if any) starts. With no clipNames given, every clip exists.
+	// Every clip exists and lasts a second of game time. Clips named in loopingClips wrap; the others play
+	// once and then the next queued clip (if any) starts. No prefab here has user triggers, so the
+	// registered delegate is kept but never fired.
 	public class BoneAnimation : MonoBehaviour
 	{
-		public string[] clipNames = new string[0];
-		public string[] loopingClips = { "Idle", "Walk", "Cast", "Stun", "TapFirst", "TapSecond" };
-		public float clipLength = 1f;
-		public List<UserTriggerEvent> userTriggers = new List<UserTriggerEvent>();
+		static readonly string[] loopingClips = { "Idle", "Walk", "Cast", "Stun", "TapFirst", "TapSecond" };
 		public Color mMeshColor = Color.white;
 
-		public string currentClip;
-		public float clipTime;
-		public float speed = 1f;
+		string currentClip;
+		float clipTime;
 		readonly List<string> queue = new List<string>();
 		UserTriggerDelegate triggers;
 
-		public bool AnimationClipExists(string name)
-		{
-			if (clipNames == null || clipNames.Length == 0) return true;
-			return System.Array.IndexOf(clipNames, name) >= 0;
-		}
+		public bool AnimationClipExists(string name) { return true; }
 
 		bool Loops(string name) { return System.Array.IndexOf(loopingClips, name) >= 0; }
 
@@ -43,7 +34,6 @@ namespace SmoothMoves
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play(string name, PlayMode mode)
 		{
-			if (!AnimationClipExists(name)) return false;
 			queue.Clear();
 			if (currentClip != name) { currentClip = name; clipTime = 0f; }
 			return true;
@@ -54,7 +44,6 @@ namespace SmoothMoves
 		public void CrossFadeQueued(string name) { Queue(name); }
 		void Queue(string name)
 		{
-			if (!AnimationClipExists(name)) return;
 			if (currentClip == null) { Play(name); return; }
 			if (queue.Count == 0 || queue[queue.Count - 1] != name) queue.Add(name);
 		}
@@ -72,18 +61,10 @@ namespace SmoothMoves
 		void Update()
 		{
 			if (currentClip == null) return;
-			float len = Mathf.Max(clipLength, 0.0001f);
-			float before = clipTime / len;
-			clipTime += Time.deltaTime * speed;
-			float after = clipTime / len;
-			string clip = currentClip;
-			foreach (UserTriggerEvent e in userTriggers.ToArray())
-				if (e.animationName == clip && triggers != null)
-					for (float t = Mathf.Floor(before) + e.normalizedTime; t < after; t += 1f)
-						if (t >= before) triggers(e);
-			if (after < 1f || currentClip != clip) return;
+			clipTime += Time.deltaTime;
+			if (clipTime < 1f) return;
 			if (queue.Count > 0) { currentClip = queue[0]; queue.RemoveAt(0); clipTime = 0f; }
-			else if (Loops(clip)) clipTime -= Mathf.Floor(after) * len;
+			else if (Loops(currentClip)) clipTime -= Mathf.Floor(clipTime);
 			else { currentClip = null; clipTime = 0f; }
 		}
 	}

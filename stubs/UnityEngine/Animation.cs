@@ -5,7 +5,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 
 	public class AnimationState
 	{
@@ -64,17 +63,13 @@ namespace UnityEngine
 	public class AnimationCurve
 	{
 		Keyframe[] k;
-		public WrapMode preWrapMode = WrapMode.ClampForever;
-		public WrapMode postWrapMode = WrapMode.ClampForever;
 
-		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-		public AnimationCurve() : this(new Keyframe[0]) { }
-
-		public Keyframe[] keys
+		public AnimationCurve(params Keyframe[] keys)
 		{
-			get { return (Keyframe[])k.Clone(); }
-			set { k = value == null ? new Keyframe[0] : (Keyframe[])value.Clone(); System.Array.Sort(k, (a, b) => a.time.CompareTo(b.time)); }
+			k = (Keyframe[])keys.Clone();
+			System.Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
 		}
+		public AnimationCurve() : this(new Keyframe[0]) { }
 		public int length { get { return k.Length; } }
 
 		public static AnimationCurve Linear(float t0, float v0, float t1, float v1)
@@ -83,23 +78,13 @@ namespace UnityEngine
 			return new AnimationCurve(new Keyframe(t0, v0, 0f, tan), new Keyframe(t1, v1, tan, 0f));
 		}
 
-		static float Wrap(float t, float start, float end, WrapMode mode)
-		{
-			float len = end - start;
-			if (len <= 0f) return start;
-			if (mode == WrapMode.Loop) return start + Mathf.Repeat(t - start, len);
-			if (mode == WrapMode.PingPong) return start + Mathf.PingPong(t - start, len);
-			return Mathf.Clamp(t, start, end);
-		}
-
-		// Cubic Hermite between neighbouring keys, using their out- and in-tangents, as Unity does.
+		// Cubic Hermite between neighbouring keys, using their out- and in-tangents, as Unity does;
+		// before the first key and after the last, the curve holds their values.
 		public float Evaluate(float time)
 		{
 			if (k.Length == 0) return 0f;
 			if (k.Length == 1) return k[0].value;
-			float start = k[0].time, end = k[k.Length - 1].time;
-			if (time < start) time = Wrap(time, start, end, preWrapMode);
-			else if (time > end) time = Wrap(time, start, end, postWrapMode);
+			time = Mathf.Clamp(time, k[0].time, k[k.Length - 1].time);
 			int i = 0;
 			while (i < k.Length - 2 && time > k[i + 1].time) i++;
 			Keyframe a = k[i], b = k[i + 1];

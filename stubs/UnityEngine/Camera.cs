@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public int cullingMask = -1;
-
 		public static Camera main
 		{
 			get

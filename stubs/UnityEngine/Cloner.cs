@@ -76,7 +76,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in t.GetFields(Flags))
 			{
 				if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-				if (!all && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
+				if (!all && !f.IsPublic) continue;
 				object v = CopyValue(f.GetValue(src), f.FieldType, map, depth);
 				if (v != Skip) f.SetValue(dst, v);
 			}

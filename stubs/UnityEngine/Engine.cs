@@ -44,13 +44,12 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Input.BeginFrame();
-			Time.realtimeSinceStartup += dt;
 			float scaled = dt * Time.timeScale;
 			Time.deltaTime = scaled;
 			Time.time += scaled;
 			StartPhase();
 			fixedAccum += scaled;
-			while (fixedAccum >= Time.fixedDeltaTime - 1e-6f && Time.fixedDeltaTime > 0f)
+			while (fixedAccum >= Time.fixedDeltaTime - 1e-6f)
 			{
 				fixedAccum -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;

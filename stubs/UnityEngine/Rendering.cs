@@ -1,22 +1,17 @@
-// Stand-in for the Unity 4 engine (UnityEngine): Renderer, MeshRenderer, Material, Shader, Mesh and MeshFilter, state only, nothing drawn. Not the real engine.
+// Stand-in for the Unity 4 engine (UnityEngine): Renderer, MeshRenderer, Material, Mesh and MeshFilter, state only, nothing drawn. Not the real engine.
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
 {
-	public class Shader : Object
-	{
-	}
-
 	public class Material : Object
 	{
-		public Shader shader;
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
 		public Material() { colors["_Color"] = Color.white; }
 		public Material(Material source)
 		{
-			name = source.name; shader = source.shader;
+			name = source.name;
 			foreach (var kv in source.colors) colors[kv.Key] = kv.Value;
 		}
 
@@ -29,51 +24,38 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material[] sharedMaterials = new Material[0];
+		Material[] mats = new Material[0];
 		[System.NonSerialized] bool instanced;
 
-		public Material sharedMaterial
-		{
-			get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
-			set { if (sharedMaterials.Length == 0) sharedMaterials = new Material[1]; else sharedMaterials = (Material[])sharedMaterials.Clone(); sharedMaterials[0] = value; instanced = false; }
-		}
-
-		// Like Unity, reading material(s) gives this renderer its own copies of the shared materials.
+		// Like Unity, reading material(s) gives this renderer its own copies of the materials it was cloned with.
 		public Material[] materials
 		{
 			get
 			{
 				if (!instanced)
 				{
-					Material[] m = new Material[sharedMaterials.Length];
-					for (int i = 0; i < m.Length; i++) m[i] = sharedMaterials[i] != null ? new Material(sharedMaterials[i]) { name = sharedMaterials[i].name + " (Instance)" } : null;
-					sharedMaterials = m; instanced = true;
+					Material[] m = new Material[mats.Length];
+					for (int i = 0; i < m.Length; i++) m[i] = mats[i] != null ? new Material(mats[i]) { name = mats[i].name + " (Instance)" } : null;
+					mats = m; instanced = true;
 				}
-				return (Material[])sharedMaterials.Clone();
+				return (Material[])mats.Clone();
 			}
-			set { sharedMaterials = value == null ? new Material[0] : (Material[])value.Clone(); instanced = true; }
 		}
 		public Material material
 		{
-			get { if (sharedMaterials.Length == 0) { sharedMaterials = new[] { new Material() }; instanced = true; } return materials[0]; }
-			set { sharedMaterial = value; instanced = true; }
+			get { if (mats.Length == 0) { mats = new[] { new Material() }; instanced = true; } return materials[0]; }
 		}
 
-		// World box of the local bounds: the MeshFilter's mesh, else a component's GetBounds() (sprites), else a point.
+		// World box of the local bounds: a component's GetBounds() (sprites), else a point.
 		public Bounds bounds
 		{
 			get
 			{
 				Bounds local = new Bounds(Vector3.zero, Vector3.zero);
-				MeshFilter mf = GetComponent<MeshFilter>();
-				if (mf != null && mf.sharedMesh != null && mf.sharedMesh.vertexCount > 0) local = mf.sharedMesh.bounds;
-				else
+				foreach (Component c in GetComponents<Component>())
 				{
-					foreach (Component c in GetComponents<Component>())
-					{
-						MethodInfo m = c.GetType().GetMethod("GetBounds", BindingFlags.Public | BindingFlags.Instance, null, System.Type.EmptyTypes, null);
-						if (m != null && m.ReturnType == typeof(Bounds)) { local = (Bounds)m.Invoke(c, null); break; }
-					}
+					MethodInfo m = c.GetType().GetMethod("GetBounds", BindingFlags.Public | BindingFlags.Instance, null, System.Type.EmptyTypes, null);
+					if (m != null && m.ReturnType == typeof(Bounds)) { local = (Bounds)m.Invoke(c, null); break; }
 				}
 				Vector3 mn = local.min, mx = local.max;
 				Bounds world = new Bounds(transform.TransformPoint(mn), Vector3.zero);
@@ -88,26 +70,22 @@ namespace UnityEngine
 
 	public class Mesh : Object
 	{
-		Vector3[] verts = new Vector3[0];
 		Vector2[] uvs = new Vector2[0];
 		Color[] cols = new Color[0];
-		Bounds box;
 
 		public Mesh() { }
 		internal Mesh(Mesh m)
 		{
-			name = m.name + " Instance"; verts = m.verts; uvs = m.uvs; cols = m.cols; box = m.box;
+			name = m.name + " Instance"; uvs = m.uvs; cols = m.cols;
 		}
 
 		public Vector2[] uv { get { return (Vector2[])uvs.Clone(); } set { uvs = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
 		public Color[] colors { get { return (Color[])cols.Clone(); } set { cols = value == null ? new Color[0] : (Color[])value.Clone(); } }
-		public int vertexCount { get { return verts.Length; } }
-		public Bounds bounds { get { return box; } set { box = value; } }
 	}
 
 	public class MeshFilter : Component
 	{
-		public Mesh sharedMesh;
+		Mesh sharedMesh;
 		[System.NonSerialized] Mesh own;
 
 		// Like Unity, reading mesh gives this filter its own copy of the shared mesh.

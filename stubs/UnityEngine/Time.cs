@@ -6,8 +6,7 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		internal const float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
 	}
 }
