@@ -50,31 +50,39 @@ public static class Build
 	// An NGUI button: a collider and a UIButtonMessage that sends function to target on a click.
 	public static GameObject Button(GameObject parent, string name, string caption, GameObject target, string function, float x = 0, float y = 0)
 	{
-		GameObject go = Obj(name, parent, x, y);
-		Box(go, 200, 60);
-		go.AddComponent<UISprite>().spriteName = "button";
+		GameObject go = Pressable(parent, name, caption, false, x, y);
 		if (target != null || function != null)
 		{
 			UIButtonMessage message = go.AddComponent<UIButtonMessage>();
 			message.target = target;
 			message.functionName = function;
 		}
-		if (caption != null)
-			Label(go, "Label", caption);
 		return go;
 	}
 
 	// A 2D Toolkit button: a sprite, a collider and a tk2dButton that sends message to target.
 	public static GameObject Tk2dButton(GameObject parent, string name, string caption, GameObject target, string message, float x = 0, float y = 0)
 	{
-		GameObject go = Obj(name, parent, x, y);
-		Box(go, 200, 60);
-		go.AddComponent<tk2dSprite>();
+		GameObject go = Pressable(parent, name, caption, true, x, y);
 		tk2dButton button = go.AddComponent<tk2dButton>();
 		button.targetObject = target;
 		button.messageName = message;
-		if (caption != null)
+		return go;
+	}
+
+	// What both kinds of button share: the collider, the sprite and the caption of their kit.
+	static GameObject Pressable(GameObject parent, string name, string caption, bool tk2d, float x, float y)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		Box(go, 200, 60);
+		if (tk2d)
+			go.AddComponent<tk2dSprite>();
+		else
+			go.AddComponent<UISprite>().spriteName = "button";
+		if (caption != null && tk2d)
 			Text(go, "Text", caption);
+		else if (caption != null)
+			Label(go, "Label", caption);
 		return go;
 	}
 }

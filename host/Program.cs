@@ -57,16 +57,12 @@ public static class Program
 						Frame();
 					break;
 				case "tap":
-					float[] t = Numbers(cmd, 2);
-					Input.HostDown(t[0], t[1]);
-					Frame();
-					Input.HostUp();
-					Frame();
-					break;
 				case "down":
 					float[] d = Numbers(cmd, 2);
 					Input.HostDown(d[0], d[1]);
 					Frame();
+					if (cmd[0] == "tap")
+						goto case "up";
 					break;
 				case "move":
 					float[] m = Numbers(cmd, 2);
