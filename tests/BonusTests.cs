@@ -14,12 +14,6 @@ public class BonusTests
 	static readonly string ToBonus = HostRunner.ToLevelOne(true) + "wait 1\n"
 		+ "click PauseButton\nwait 0.5\nclick NextBonusButton\nwait 1\nscreen\ntap 320 50\n";
 
-	// The drag that lands the bolt at world (x, y): from (320,400) back and sideways, held 0.5 s.
-	static string Shot(float x, float y)
-	{
-		return "down 320 400\nmove " + Math.Round(320 - (x - 320) / 2) + " " + Math.Round(400 - (y - 100) * 400 / 1032) + "\nwait 0.5\nup\n";
-	}
-
 	static int Coins(string screen)
 	{
 		return int.Parse(Regex.Match(screen, @"HUD/CoinCounter: (\d+)").Groups[1].Value);
@@ -47,12 +41,12 @@ public class BonusTests
 	[InlineData(2, "rows", "wait 1\nscreen\nSHOT\nwait 2.5\n", 380, 450, "$20", true, "ShopButton")]
 	public void BonusRoundOfEachKind(int seed, string kind, string before, float x, float y, string coinsText, bool win, string button)
 	{
-		string output = HostRunner.Run(ToBonus + before.Replace("SHOT\n", Shot(x, y)) + Shot(x, y)
+		string output = HostRunner.Run(ToBonus + before.Replace("SHOT\n", HostRunner.Shot(x, y, 0.5)) + HostRunner.Shot(x, y, 0.5)
 			+ "wait 1\nscreen\nwait 1.5\nscreen\nwait 1\nscreen\ntap 320 50\nwait 1\nclick BonusEndWindow(Clone)/" + button
 			+ "\nwait 6\nscreen\n", null, seed);
 		string bonus = output.Substring(output.IndexOf("Load BONUS Stage"));
 		Assert.Contains("GameState change PRE_GAME -> BONUS_PRE", output);
-		string[] screens = Enumerable.Range(1, 6).Select(n => HostRunner.After(output, "> screen", n)).ToArray();
+		string[] screens = Enumerable.Range(1, 6).Select(n => HostRunner.Screen(output, n)).ToArray();
 		string hit = screens[2], flown = screens[3], end = screens[4], next = screens[5];
 		Assert.Contains("SpeakerText: A bonus round!", screens[0]);
 		Assert.Contains("GameState change BONUS_PRE -> BONUS_ROUND", bonus);

@@ -21,18 +21,6 @@ public class BossTests
 		return HostRunner.Run(s.Append(script).ToString());
 	}
 
-	// An arcane bolt dragged back from (320,400) and held: it lands at (320 + 2 * (320 - mx), 100 + 2.58 * (400 - my)).
-	static string Shot(float x, float y, float hold)
-	{
-		return "down 320 400\nmove " + (320 - (x - 320) / 2).ToString("0") + " " + (400 - (y - 100) / 2.58).ToString("0")
-			+ "\nwait " + hold + "\nup\n";
-	}
-
-	static int Y(string screen, string enemy)
-	{
-		return int.Parse(Regex.Match(screen, "enemy " + enemy + @"\(Clone\) at \d+,(\d+)").Groups[1].Value);
-	}
-
 	static void InOrder(string output, params string[] parts)
 	{
 		int at = 0;
@@ -48,21 +36,21 @@ public class BossTests
 	{
 		StringBuilder shots = new StringBuilder("screen\n");
 		for (int i = 0; i < 10; i++)		// ten sweet-spot bolts of 100 on its 1000 HP, following it down
-			shots.Append(Shot(320, 930 - 31 * i, 1)).Append(i == 4 ? "wait 0.5\nscreen\n" : "wait 0.5\n");
+			shots.Append(HostRunner.Shot(320, 930 - 31 * i, 1)).Append(i == 4 ? "wait 0.5\nscreen\n" : "wait 0.5\n");
 		string output = Boss(1, shots + "screen\nwait 8\nscreen\ntap 320 480\nwait 2\nscreen\nclick ContinueButton\nwait 1\n",
 			PlayBoss.Replace("tap 320 480\nwait 7", "screen\ntap 320 480\nwait 7"));
 		InOrder(output, "SHOP -> PRE_GAME", "PRE_GAME -> DANGER_PRE", "DANGER_PRE -> DANGER_APPROACHING",
 			"DANGER_APPROACHING -> BOSS_PRE", "BOSS_PRE -> BOSS_ROUND", "BOSS_ROUND -> BOSS_END", "BOSS_END -> VICTORY", "Load BONUS Stage");
-		Assert.Contains("DangerWindow(Clone)/AnnouncementText: DANGER APPROACHING!", HostRunner.After(output, "> screen", 1));
-		string start = HostRunner.After(output, "> screen", 2), hit = HostRunner.After(output, "> screen", 3);
+		Assert.Contains("DangerWindow(Clone)/AnnouncementText: DANGER APPROACHING!", HostRunner.Screen(output, 1));
+		string start = HostRunner.Screen(output, 2), hit = HostRunner.Screen(output, 3);
 		Assert.Contains("BossHPBar/BossName: Skeleton King", start);
 		Assert.Contains("slider BossHP/BossHPBar: 1.00", start);
 		Assert.Contains("/Label: 100!", hit);
 		float bar = float.Parse(Regex.Match(hit, @"slider BossHP/BossHPBar: ([\d.]+)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
 		Assert.InRange(bar, 0.4f, 0.8f);
-		Assert.True(Y(hit, "skeletonking") < Y(start, "skeletonking") - 20);	// it walks down
-		Assert.Contains("slider BossHP/BossHPBar: 0.00", HostRunner.After(output, "> screen", 4));
-		string victory = HostRunner.After(output, "> screen", 6);
+		Assert.True(HostRunner.Y(hit, "skeletonking") < HostRunner.Y(start, "skeletonking") - 20);	// it walks down
+		Assert.Contains("slider BossHP/BossHPBar: 0.00", HostRunner.Screen(output, 4));
+		string victory = HostRunner.Screen(output, 6);
 		Assert.Contains("label BossVictoryWindow(Clone)/Title: Boss defeated!", victory);
 		Assert.Contains("button BossVictoryWindow(Clone)/ContinueButton", victory);
 		Assert.DoesNotContain("Exception", output);
@@ -72,15 +60,15 @@ public class BossTests
 	[Fact]
 	public void CyclopsEyeStunsAndDoublesDamage()
 	{
-		string output = Boss(4, "screen\n" + Shot(320, 945, 2) + "wait 0.6\nscreen\n" + Shot(320, 880, 2) + "wait 0.6\nscreen\n"
-			+ "wait 3\n" + Shot(320, 800, 2) + "wait 0.6\nscreen\nwait 1\nscreen\n");
-		Assert.Contains("BossName: Cyclops Commander", HostRunner.After(output, "> screen", 1));
-		string eye = HostRunner.After(output, "> screen", 2), stunned = HostRunner.After(output, "> screen", 3);
+		string output = Boss(4, "screen\n" + HostRunner.Shot(320, 945, 2) + "wait 0.6\nscreen\n" + HostRunner.Shot(320, 880, 2) + "wait 0.6\nscreen\n"
+			+ "wait 3\n" + HostRunner.Shot(320, 800, 2) + "wait 0.6\nscreen\nwait 1\nscreen\n");
+		Assert.Contains("BossName: Cyclops Commander", HostRunner.Screen(output, 1));
+		string eye = HostRunner.Screen(output, 2), stunned = HostRunner.Screen(output, 3);
 		Assert.Contains("/Label: 50\n", eye);
 		Assert.Contains("/Label: 100\n", stunned);
-		Assert.Equal(Y(eye, "bigcyclops"), Y(stunned, "bigcyclops"));
-		Assert.Contains("/Label: 50\n", HostRunner.After(output, "> screen", 4));
-		Assert.True(Y(HostRunner.After(output, "> screen", 5), "bigcyclops") < Y(stunned, "bigcyclops") - 20);
+		Assert.Equal(HostRunner.Y(eye, "bigcyclops"), HostRunner.Y(stunned, "bigcyclops"));
+		Assert.Contains("/Label: 50\n", HostRunner.Screen(output, 4));
+		Assert.True(HostRunner.Y(HostRunner.Screen(output, 5), "bigcyclops") < HostRunner.Y(stunned, "bigcyclops") - 20);
 	}
 
 	// The wizard vanishes in smoke and comes back among five illusions; a hit illusion goes up in smoke;
@@ -88,19 +76,19 @@ public class BossTests
 	[Fact]
 	public void DarkWizardIllusionsAndEnergyBalls()
 	{
-		string output = Boss(5, "screen\nwait 10\nscreen\nwait 8.5\nscreen\n" + Shot(120, 800, 2) + "wait 1\nscreen\nwait 14\nscreen\n");
-		Assert.Contains("enemy darkwizard(Clone) at 320,800", HostRunner.After(output, "> screen", 1));
-		string gone = HostRunner.After(output, "> screen", 2);
+		string output = Boss(5, "screen\nwait 10\nscreen\nwait 8.5\nscreen\n" + HostRunner.Shot(120, 800, 2) + "wait 1\nscreen\nwait 14\nscreen\n");
+		Assert.Contains("enemy darkwizard(Clone) at 320,800", HostRunner.Screen(output, 1));
+		string gone = HostRunner.Screen(output, 2);
 		Assert.DoesNotContain("enemy darkwizard", gone);
 		Assert.Contains("*DarkWizardSmoke", HostRunner.After(output, "> wait 10"));
-		string illusions = HostRunner.After(output, "> screen", 3);
+		string illusions = HostRunner.Screen(output, 3);
 		Assert.Equal(5, Regex.Matches(illusions, "enemy darkwizardillusion").Count);
 		Assert.Contains("enemy darkwizard(Clone) at 320,600", illusions);
-		string hit = HostRunner.After(output, "> screen", 4);
+		string hit = HostRunner.Screen(output, 4);
 		Assert.Equal(4, Regex.Matches(hit, "enemy darkwizardillusion").Count);
 		Assert.DoesNotContain("darkwizardillusion(Clone) at 120,800", hit);
 		Assert.Contains("LivesCounter: 10", hit);
-		Assert.Contains("LivesCounter: 5", HostRunner.After(output, "> screen", 5));	// the wizard's ball and four illusions'
+		Assert.Contains("LivesCounter: 5", HostRunner.Screen(output, 5));	// the wizard's ball and four illusions'
 	}
 
 	// A sweet-spot arcane bolt on the flying ball sends it back: 4000 damage to the wizard, whose illusions
@@ -108,8 +96,8 @@ public class BossTests
 	[Fact]
 	public void ArcaneCritSendsTheBallBack()
 	{
-		string output = Boss(5, "wait 18.5\nscreen\nwait 6\n" + Shot(320, 400, 1) + "wait 1\nscreen\n");
-		string after = HostRunner.After(output, "> screen", 2);
+		string output = Boss(5, "wait 18.5\nscreen\nwait 6\n" + HostRunner.Shot(320, 400, 1) + "wait 1\nscreen\n");
+		string after = HostRunner.Screen(output, 2);
 		Assert.Contains("/Label: 4000", after);
 		Assert.Contains("slider BossHP/BossHPBar: 0.33", after);
 		Assert.DoesNotContain("darkwizardillusion(Clone) at", after);

@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 public static class HostRunner
 {
@@ -26,6 +27,12 @@ public static class HostRunner
 	public static string Drag(double x, double y, double hold)
 	{
 		return string.Format(CultureInfo.InvariantCulture, "down 320 400\nmove {0} {1}\nwait {2}\nup\n", x, y, hold);
+	}
+
+	// The drag that lands the bolt at world (x, y).
+	public static string Shot(double x, double y, double hold)
+	{
+		return Drag(Math.Round(320 - (x - 320) / 2), Math.Round(400 - (y - 100) / 2.58), hold);
 	}
 
 	// From the main menu to level 1 in play: New Game, slot 1, tutorial 1's dialogue, its three dummies
@@ -60,6 +67,14 @@ public static class HostRunner
 			}
 			return output.Result + errors.Result;
 		}
+	}
+
+	public static string Screen(string output, int n) { return After(output, "> screen", n); }
+
+	// Where the first enemy of that name stands on a screen, up the field.
+	public static int Y(string screen, string enemy)
+	{
+		return int.Parse(Regex.Match(screen, "enemy " + enemy + @"\(Clone\) at \d+,(\d+)").Groups[1].Value);
 	}
 
 	// The part of the output after the n-th (1-based) occurrence of marker, up to the next command echo.

@@ -17,7 +17,7 @@ public class LevelTests
 	{
 		string output = HostRunner.Run(ToLevelOne + "wait 4.5\nscreen\nwait 4.5\nscreen\n" + ThreeShots + Shot(245, 157)
 			+ "wait 1\nscreen\nwait 7\nscreen\ntap 320 480\nwait 3\nscreen\nclick ContinueButton\nwait 2\nscreen\n");
-		string start = HostRunner.After(output, "> screen", 1), walked = HostRunner.After(output, "> screen", 2);
+		string start = HostRunner.Screen(output, 1), walked = HostRunner.Screen(output, 2);
 		Assert.Contains("label HUD/LivesCounter: 10", start);
 		Assert.Contains("enemy skeleton(Clone) at 170,", start);
 		Assert.DoesNotContain("at 370,", start);
@@ -26,15 +26,15 @@ public class LevelTests
 		Assert.Contains("enemy skeleton(Clone) at 470,915", walked);
 		Assert.Contains("slider HUD/WaveProgress: 0.00", walked);
 		Assert.Contains("label HUD/ScoreCounter: 330", walked);	// from the tutorial
-		string allDead = HostRunner.After(output, "> screen", 4);
+		string allDead = HostRunner.Screen(output, 4);
 		Assert.Contains("/Label: 100!", allDead);
 		Assert.Contains("slider HUD/WaveProgress: 1.00", allDead);
 		Assert.Contains("label HUD/ScoreCounter: 660", allDead);	// 100 a kill, 10 a hit
-		string ended = HostRunner.After(output, "> screen", 5);
+		string ended = HostRunner.Screen(output, 5);
 		Assert.Contains("label HUD/CoinCounter: 2", ended);	// a skeleton dropped two coins; they flew to the counter
 		Assert.DoesNotContain("enemy ", ended);
 		Assert.Contains("SpeakerText: The road is clear for now.", ended);
-		string victory = HostRunner.After(output, "> screen", 6);
+		string victory = HostRunner.Screen(output, 6);
 		Assert.Contains("GameState change NORMAL_ROUND_END -> VICTORY", output);
 		Assert.Contains("label SummaryText/LevelText: Stage 1 Complete!", victory);
 		Assert.Contains("label KillSummaryLine(Clone)/KillCount: x 3", victory);
@@ -45,7 +45,7 @@ public class LevelTests
 		Assert.Contains("label CoinReward/Label: You earned 15 coins!", victory);
 		Assert.Contains("label HUD/CoinCounter: 17", victory);
 		Assert.Contains("button VictoryWindow(Clone)/ShopButton", victory);
-		string next = HostRunner.After(output, "> screen", 7);
+		string next = HostRunner.Screen(output, 7);
 		Assert.Contains("Loading stage: 2", output);
 		Assert.Contains("GameState change PRE_GAME -> NORMAL_ROUND_PRE", HostRunner.After(output, "> click ContinueButton"));
 		Assert.DoesNotContain("SHOP", output.Substring(output.IndexOf("> click ContinueButton")));
@@ -59,19 +59,19 @@ public class LevelTests
 	{
 		// The third skeleton is left to walk into the wall.
 		string output = HostRunner.Run(ToLevelOne + "wait 9\nscreen\n" + ThreeShots + "wait 12\nscreen\nwait 8\nscreen\nwait 4\ntap 320 480\nwait 3\nscreen\nclick ShopButton\nwait 3\nscreen\n");
-		Assert.Contains("enemy skeleton(Clone) at 470,", HostRunner.After(output, "> screen", 3));
-		Assert.Contains("label HUD/LivesCounter: 10", HostRunner.After(output, "> screen", 3));
-		string wall = HostRunner.After(output, "> screen", 4);
+		Assert.Contains("enemy skeleton(Clone) at 470,", HostRunner.Screen(output, 3));
+		Assert.Contains("label HUD/LivesCounter: 10", HostRunner.Screen(output, 3));
+		string wall = HostRunner.Screen(output, 4);
 		Assert.Contains("label HUD/LivesCounter: 9", wall);
 		Assert.Contains("slider HUD/WaveProgress: 0.67", wall);
 		Assert.DoesNotContain("enemy ", wall);
-		string victory = HostRunner.After(output, "> screen", 5);
+		string victory = HostRunner.Screen(output, 5);
 		Assert.Contains("label KillSummaryLine(Clone)/KillCount: x 2", victory);
 		Assert.DoesNotContain("Perfect round", victory);
 		Assert.Contains("SummaryLine(Clone): Lives remaining: ^39", victory);
 		Assert.Contains("GameState change PRE_GAME -> SHOP_PRE", output);
-		Assert.Contains("label Panel/Title: Shop", HostRunner.After(output, "> screen", 6));
-		Assert.DoesNotContain("VictoryWindow", HostRunner.After(output, "> screen", 6));
+		Assert.Contains("label Panel/Title: Shop", HostRunner.Screen(output, 6));
+		Assert.DoesNotContain("VictoryWindow", HostRunner.Screen(output, 6));
 	}
 
 	// Every level's enemies walk on one of the 6 lanes, and each kind has a kill-summary line (the

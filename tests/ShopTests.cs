@@ -16,42 +16,42 @@ public class ShopTests
 			+ "click SpellSelector(Clone)#7\nclick BuyEquipButton\nscreen\ntap 320 480\nwait 0.5\nscreen\n"
 			+ "click SpellSelector(Clone)#17\nscreen\nclick BuyEquipButton\nscreen\nclick BuyEquipButton\nscreen\n"
 			+ "click PlayButton\nwait 6\ntap 320 480\nwait 2\nscreen\n", prefs);
-		string shop = HostRunner.After(output, "> screen", 1);
+		string shop = HostRunner.Screen(output, 1);
 		Assert.Contains("GameState change SHOP_PRE -> SHOP", output);
 		foreach (string element in new[] { "FIRE", "ICE", "WIND", "EARTH", "NORMAL" })
 			Assert.Contains("ElementTitle: " + element, shop);
 		Assert.Contains("label Panel/Coins: 450", shop);
 		// An owned spell: Equip it!, then equipped in the ice slot (Ice Beam leaves it).
-		string owned = HostRunner.After(output, "> screen", 2);
+		string owned = HostRunner.Screen(output, 2);
 		Assert.Contains("SpellName: Ice Bolt", owned);
 		Assert.Contains("EquipLabel: Equip it!", owned);
-		Assert.Contains("EquipLabel: Equipped", HostRunner.After(output, "> screen", 3));
-		Assert.Contains("label Panel/Coins: 450", HostRunner.After(output, "> screen", 3));
+		Assert.Contains("EquipLabel: Equipped", HostRunner.Screen(output, 3));
+		Assert.Contains("label Panel/Coins: 450", HostRunner.Screen(output, 3));
 		// Gust (wind, 100): bought, the coins go down by its price, and it is equipped at once.
-		string gust = HostRunner.After(output, "> screen", 4);
+		string gust = HostRunner.Screen(output, 4);
 		Assert.Contains("SpellName: Gust", gust);
 		Assert.Contains("PriceLabel: 100", gust);
-		string bought = HostRunner.After(output, "> screen", 5);
+		string bought = HostRunner.Screen(output, 5);
 		Assert.Contains("label Panel/Coins: 350", bought);
 		Assert.Contains("EquipLabel: Equipped", bought);
 		Assert.Equal(3, bought.Split("EquippedCheck: equipped").Length - 1);	// arcane, ice, wind
 		// Frost Nova (1000): the note, which a tap dismisses; nothing spent.
-		string note = HostRunner.After(output, "> screen", 6);
+		string note = HostRunner.Screen(output, 6);
 		Assert.Contains("CantAffordTextBox(Clone)/Text: You can't afford that yet!", note);
 		Assert.Contains("label Panel/Coins: 350", note);
-		Assert.DoesNotContain("CantAffordTextBox", HostRunner.After(output, "> screen", 7));
+		Assert.DoesNotContain("CantAffordTextBox", HostRunner.Screen(output, 7));
 		// Hearts: a life each, the price rising 100, 200, 300.
-		Assert.Contains("PriceLabel: 100", HostRunner.After(output, "> screen", 8));
-		string heart = HostRunner.After(output, "> screen", 9);
+		Assert.Contains("PriceLabel: 100", HostRunner.Screen(output, 8));
+		string heart = HostRunner.Screen(output, 9);
 		Assert.Contains("label Panel/Lives: 11", heart);
 		Assert.Contains("label Panel/Coins: 250", heart);
 		Assert.Contains("PriceLabel: 200", heart);
-		string heart2 = HostRunner.After(output, "> screen", 10);
+		string heart2 = HostRunner.Screen(output, 10);
 		Assert.Contains("label Panel/Lives: 12", heart2);
 		Assert.Contains("label Panel/Coins: 50", heart2);
 		Assert.Contains("PriceLabel: 300", heart2);
 		// Play: on to level 2 (its dialogue tapped away), the shop gone from view.
-		string level = HostRunner.After(output, "> screen", 11);
+		string level = HostRunner.Screen(output, 11);
 		Assert.Contains("GameState change NORMAL_ROUND_PRE -> PLAY", output);
 		Assert.DoesNotContain("Panel/PlayButton", level);
 		Assert.Contains("label HUD/CoinCounter: 50", level);
@@ -74,24 +74,24 @@ public class ShopTests
 			+ string.Format(CastIce, 320) + "wait 1\nscreen\nwait 10\nscreen\n"
 			+ string.Format(CastIce, 220) + "wait 11\n" + string.Format(CastIce, 420) + "wait 8\nscreen\n"
 			+ "tap 320 480\nwait 6\ntap 320 480\nwait 2\nscreen\n");
-		Assert.Contains("label Panel/Coins: 1015", HostRunner.After(output, "> screen", 1));
-		Assert.Contains("label Panel/Coins: 915", HostRunner.After(output, "> screen", 2));
+		Assert.Contains("label Panel/Coins: 1015", HostRunner.Screen(output, 1));
+		Assert.Contains("label Panel/Coins: 915", HostRunner.Screen(output, 2));
 		Assert.Contains("Load TUTORIAL Stage:2", output);
-		Assert.Contains("SpeakerText: You have a new spell.", HostRunner.After(output, "> screen", 3));
-		string teach = HostRunner.After(output, "> screen", 4);
+		Assert.Contains("SpeakerText: You have a new spell.", HostRunner.Screen(output, 3));
+		string teach = HostRunner.Screen(output, 4);
 		Assert.Contains("HelpText: Tap spell to select and tap screen to shoot!", teach);
 		Assert.Equal(4, teach.Split("button ElementSelector(Clone)/Background").Length - 1);
 		Assert.Equal(3, teach.Split("enemy dummy(Clone)").Length - 1);
-		string cast = HostRunner.After(output, "> screen", 5);
+		string cast = HostRunner.Screen(output, 5);
 		Assert.Contains("/Label: 75", cast);		// the ice bolt's hit
 		Assert.Contains("CooldownTeacher(Clone): Wait for the spell to recharge!", cast);
-		string cooled = HostRunner.After(output, "> screen", 6);
+		string cooled = HostRunner.Screen(output, 6);
 		Assert.DoesNotContain("CooldownTeacher", cooled);
 		Assert.Equal(2, cooled.Split("enemy dummy(Clone)").Length - 1);
 		Assert.Contains("GameState change TEACH_SPELL -> TEACH_SPELL_END", output);
-		Assert.Contains("SpeakerText: Good. Mind the cooldown", HostRunner.After(output, "> screen", 7));
+		Assert.Contains("SpeakerText: Good. Mind the cooldown", HostRunner.Screen(output, 7));
 		Assert.Contains("GameState change NORMAL_ROUND_PRE -> PLAY", output);
-		Assert.Contains("AnnouncementText: Level 2", HostRunner.After(output, "> screen", 8));
+		Assert.Contains("AnnouncementText: Level 2", HostRunner.Screen(output, 8));
 		Assert.DoesNotContain("Error", output);
 	}
 }

@@ -177,7 +177,6 @@ public class SpellTests
 			+ script, prefs);
 	}
 	static string Tap(int n, int x, int y) { return "click ElementSelector(Clone)/Background#" + n + "\ntap " + x + " " + y + "\n"; }
-	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
 
 	[Fact]
 	public void EachElementActsInALevelThenCoolsDownAndHandsBackTheBolt()
@@ -187,21 +186,21 @@ public class SpellTests
 			+ Tap(1, 120, 690) + "wait 1\nscreen\n" + Tap(4, 515, 540) + "wait 0.7\nscreen\nwait 1\nscreen\n"
 			+ Tap(2, 170, 700) + "wait 0.9\nscreen\n" + Tap(2, 170, 700) + "wait 1\nscreen\nwait 1.5\n"
 			+ Tap(3, 466, 330) + "wait 0.5\nscreen\nwait 1\nscreen\n");
-		Assert.Contains("/Label: 75", Screen(o, 1)); // the ice bolt on the zombie
-		Assert.Contains("zombie(Clone) at 170,851", Screen(o, 1));
-		Assert.DoesNotContain("GotHit", Screen(o, 2)); // cooling down: the second tap fires nothing
+		Assert.Contains("/Label: 75", HostRunner.Screen(o, 1)); // the ice bolt on the zombie
+		Assert.Contains("zombie(Clone) at 170,851", HostRunner.Screen(o, 1));
+		Assert.DoesNotContain("GotHit", HostRunner.Screen(o, 2)); // cooling down: the second tap fires nothing
 		Assert.Contains("*arcanebolt", HostRunner.After(o, "> up")); // the drag fires the bolt instead
-		Assert.Contains("/Label: 50", Screen(o, 3));
-		Assert.Contains("zombie(Clone) at 170,822", Screen(o, 3)); // slowed: 29 in 2.4 s (it walks 30 a second)
-		Assert.Equal(2, Screen(o, 4).Split("/Label: 100").Length - 1); // the fireball burns two
-		Assert.Contains("/Label: 75", Screen(o, 5)); // the boulder stuns the blob...
-		Assert.Contains("mediumblob(Clone) at 430,494", Screen(o, 5));
-		Assert.Contains("mediumblob(Clone) at 430,494", Screen(o, 6));
-		Assert.DoesNotContain("GotHit", Screen(o, 7)); // the ice bolt 9.5 s after its cast: still cooling down
-		Assert.Contains("/Label: 75", Screen(o, 8)); // 10.5 s: cast again
-		Assert.Contains("/Label: 200", Screen(o, 9)); // the whirlwind flings a blob back
-		Assert.Contains("mediumblob(Clone) at 380,352", Screen(o, 9));
-		Assert.Contains("mediumblob(Clone) at 378,780", Screen(o, 10));
+		Assert.Contains("/Label: 50", HostRunner.Screen(o, 3));
+		Assert.Contains("zombie(Clone) at 170,822", HostRunner.Screen(o, 3)); // slowed: 29 in 2.4 s (it walks 30 a second)
+		Assert.Equal(2, HostRunner.Screen(o, 4).Split("/Label: 100").Length - 1); // the fireball burns two
+		Assert.Contains("/Label: 75", HostRunner.Screen(o, 5)); // the boulder stuns the blob...
+		Assert.Contains("mediumblob(Clone) at 430,494", HostRunner.Screen(o, 5));
+		Assert.Contains("mediumblob(Clone) at 430,494", HostRunner.Screen(o, 6));
+		Assert.DoesNotContain("GotHit", HostRunner.Screen(o, 7)); // the ice bolt 9.5 s after its cast: still cooling down
+		Assert.Contains("/Label: 75", HostRunner.Screen(o, 8)); // 10.5 s: cast again
+		Assert.Contains("/Label: 200", HostRunner.Screen(o, 9)); // the whirlwind flings a blob back
+		Assert.Contains("mediumblob(Clone) at 380,352", HostRunner.Screen(o, 9));
+		Assert.Contains("mediumblob(Clone) at 378,780", HostRunner.Screen(o, 10));
 		Assert.DoesNotContain("Exception", o);
 	}
 
@@ -217,18 +216,18 @@ public class SpellTests
 			+ "move 570 880\nwait 1.6\nscreen\nmove 70 880\nwait 1.5\nscreen\nup\n"
 			+ "click ElementSelector(Clone)/Background#1\ndown 70 820\nwait 1\nup\nwait 0.5\nscreen\n"
 			+ Tap(3, 320, 600) + string.Concat(System.Linq.Enumerable.Repeat("wait 1\nscreen\n", 7)) + Tap(4, 320, 600) + "wait 1.5\nscreen\n");
-		Assert.Contains("/Label: 50\n", Screen(o, 1));
-		Assert.Contains("/Label: 75\n", Screen(o, 2));
-		Assert.Contains("/Label: 100\n", Screen(o, 3)); // 0.82 s: just before the sweet spot
-		Assert.Contains("/Label: 200!", Screen(o, 4)); // 0.87 s: in it, doubled
-		Assert.Contains("/Label: 100\n", Screen(o, 5)); // 1.17 s: past it
-		Assert.DoesNotContain("!", Screen(o, 3) + Screen(o, 5));
-		Assert.Contains("/Label: 150", Screen(o, 6)); // flames 2.3 to 3.3 s after the press
-		Assert.DoesNotContain("GotHit", Screen(o, 7)); // none after its channel time
-		Assert.DoesNotContain("GotHit", Screen(o, 8)); // cooling down
+		Assert.Contains("/Label: 50\n", HostRunner.Screen(o, 1));
+		Assert.Contains("/Label: 75\n", HostRunner.Screen(o, 2));
+		Assert.Contains("/Label: 100\n", HostRunner.Screen(o, 3)); // 0.82 s: just before the sweet spot
+		Assert.Contains("/Label: 200!", HostRunner.Screen(o, 4)); // 0.87 s: in it, doubled
+		Assert.Contains("/Label: 100\n", HostRunner.Screen(o, 5)); // 1.17 s: past it
+		Assert.DoesNotContain("!", HostRunner.Screen(o, 3) + HostRunner.Screen(o, 5));
+		Assert.Contains("/Label: 150", HostRunner.Screen(o, 6)); // flames 2.3 to 3.3 s after the press
+		Assert.DoesNotContain("GotHit", HostRunner.Screen(o, 7)); // none after its channel time
+		Assert.DoesNotContain("GotHit", HostRunner.Screen(o, 8)); // cooling down
 		int storm = o.IndexOf("Background#3");
 		Assert.Contains("/Label: 100", o.Substring(storm, o.IndexOf("Background#4") - storm)); // lightning
-		Assert.Contains("/Label: 200", Screen(o, 16)); // falling rocks
+		Assert.Contains("/Label: 200", HostRunner.Screen(o, 16)); // falling rocks
 		Assert.DoesNotContain("Exception", o);
 	}
 }

@@ -15,8 +15,6 @@ public class WindowTests
 		return HostRunner.SaveInSlot1(level, "arcanebolt," + equipped, equipped, lives, 150, file);
 	}
 
-	static string Screen(string output, int n) { return HostRunner.After(output, "> screen", n); }
-	static int Y(string screen) { return int.Parse(Regex.Match(screen, @"enemy skeleton\(Clone\) at \d+,(\d+)").Groups[1].Value); }
 
 	[Fact]
 	public void GameOverRetryRestoresTheLevelStartThenMainMenu()
@@ -24,15 +22,15 @@ public class WindowTests
 		// One life, 150 coins; a heart bought (2 lives, 50 coins) before play, which saves that start.
 		string o = HostRunner.Run(ToShop + "click SpellSelector(Clone)#17\nclick BuyEquipButton\n" + Play + "wait 60\nscreen\n"
 			+ "click RetryButton\nwait 16\nscreen\n" + Play + "wait 2\nscreen\nwait 60\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 1));
-		string over = Screen(o, 1);
+		string over = HostRunner.Screen(o, 1);
 		Assert.Contains("label GameOverWindow(Clone)/Title: Game Over", over);
 		Assert.Contains("LivesCounter: 0", over);
-		string shop = Screen(o, 2);
+		string shop = HostRunner.Screen(o, 2);
 		Assert.Contains("GAMEOVER -> PRE_GAME", o);
 		Assert.Contains("label Panel/Lives: 2", shop);
 		Assert.Contains("label Panel/Coins: 50", shop);
-		Assert.Contains("LivesCounter: 2", Screen(o, 3));
-		string menu = Screen(o, 4);
+		Assert.Contains("LivesCounter: 2", HostRunner.Screen(o, 3));
+		string menu = HostRunner.Screen(o, 4);
 		Assert.Contains("GAMEOVER -> MAIN_MENU", o);
 		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
 		Assert.DoesNotContain("GameOverWindow", menu);
@@ -44,21 +42,21 @@ public class WindowTests
 		// Level 2 won (150 coins and its reward), then quit: saved before level 3.
 		string prefs = Prefs(2, 10);
 		string won = HostRunner.Run(ToShop + Play + "wait 60\n" + Won + "screen\n", prefs);
-		int coins = int.Parse(Regex.Match(Screen(won, 1), @"CoinCounter: (\d+)").Groups[1].Value);
+		int coins = int.Parse(Regex.Match(HostRunner.Screen(won, 1), @"CoinCounter: (\d+)").Groups[1].Value);
 		// Continue: an empty slot does nothing; slot 1 resumes at level 3 through the shop; Gust bought, level 3 begun.
 		string o = HostRunner.Run("wait 4\nclick ContinueButton\nwait 2\nscreen\nclick Slot2\nwait 1\nscreen\nclick Slot1\nwait 10\nscreen\n"
 			+ "click SpellSelector(Clone)#9\nclick BuyEquipButton\n" + Play + "wait 2\n", prefs);
-		Assert.Contains("label Slot1/Label: Slot 1: Level 3", Screen(o, 1));
-		Assert.Contains("label Slot2/Label: Slot 2: Empty", Screen(o, 1));
-		Assert.Contains("button LoadSavedGameScreen(Clone)/Slot1", Screen(o, 2));
+		Assert.Contains("label Slot1/Label: Slot 1: Level 3", HostRunner.Screen(o, 1));
+		Assert.Contains("label Slot2/Label: Slot 2: Empty", HostRunner.Screen(o, 1));
+		Assert.Contains("button LoadSavedGameScreen(Clone)/Slot1", HostRunner.Screen(o, 2));
 		Assert.Contains("Loading stage: 3", o);
-		Assert.Contains("label Panel/Coins: " + coins, Screen(o, 3));
-		Assert.Contains("label Panel/Lives: 7", Screen(o, 3));
+		Assert.Contains("label Panel/Coins: " + coins, HostRunner.Screen(o, 3));
+		Assert.Contains("label Panel/Lives: 7", HostRunner.Screen(o, 3));
 		Assert.Contains("NORMAL_ROUND_PRE -> PLAY", o);
 		// Quit in level 3, start again: level 3's start with the spell bought.
 		o = HostRunner.Run(ToShop + "screen\n", prefs);
-		Assert.Contains("label Panel/Coins: " + (coins - 100), Screen(o, 1));
-		Assert.Equal(2, Regex.Matches(Screen(o, 1), "EquippedCheck: equipped").Count);	// the bolt and Gust
+		Assert.Contains("label Panel/Coins: " + (coins - 100), HostRunner.Screen(o, 1));
+		Assert.Equal(2, Regex.Matches(HostRunner.Screen(o, 1), "EquippedCheck: equipped").Count);	// the bolt and Gust
 		Assert.DoesNotContain("Exception", o);
 	}
 
@@ -67,19 +65,19 @@ public class WindowTests
 	{
 		string o = HostRunner.Run(ToShop + Play + "wait 20\nscreen\nclick PauseButton\nwait 3\nscreen\nclick ResumeButton\nwait 1\nscreen\n"
 			+ "key Escape\nwait 1\nscreen\nclick MainMenuButton\nwait 8\nscreen\n", Prefs(2, 10));
-		string play = Screen(o, 1), paused = Screen(o, 2), resumed = Screen(o, 3);
+		string play = HostRunner.Screen(o, 1), paused = HostRunner.Screen(o, 2), resumed = HostRunner.Screen(o, 3);
 		Assert.Contains("music: playing", play);
 		Assert.Contains("music: paused", paused);
 		Assert.Contains("button PauseMenuScreen(Clone)/ResumeButton", paused);
 		Assert.DoesNotContain("HUD/", paused);
 		Assert.DoesNotContain("PauseButton/PauseButton", paused);
 		Assert.DoesNotContain("GetHeartsButton", paused);		// no debug options outside debug mode
-		Assert.Equal(Y(play), Y(paused));
+		Assert.Equal(HostRunner.Y(play, "skeleton"), HostRunner.Y(paused, "skeleton"));
 		Assert.Contains("music: playing", resumed);
 		Assert.Contains("label HUD/LivesCounter: 10", resumed);
-		Assert.True(Y(resumed) < Y(paused) - 20);
-		Assert.Contains("button PauseMenuScreen(Clone)/MainMenuButton", Screen(o, 4));	// Escape pauses too
-		string menu = Screen(o, 5);
+		Assert.True(HostRunner.Y(resumed, "skeleton") < HostRunner.Y(paused, "skeleton") - 20);
+		Assert.Contains("button PauseMenuScreen(Clone)/MainMenuButton", HostRunner.Screen(o, 4));	// Escape pauses too
+		string menu = HostRunner.Screen(o, 5);
 		Assert.Contains("PLAY -> MAIN_MENU", o);
 		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
 		Assert.DoesNotContain("HUD/", menu);
@@ -94,16 +92,16 @@ public class WindowTests
 			+ "click PauseButton\nscreen\nclick GetHeartsButton\nclick GetMoneyButton\nclick ToggleZeroCooldownButton\n"
 			+ "click ToggleDebugTextButton\nclick ResumeButton\n" + cast + cast + "click PauseButton\nclick NextBonusButton\nwait 1\n",
 			Prefs(13, 10, ",icebolt,,,arcanebolt"));
-		string menu = Screen(o, 1);
+		string menu = HostRunner.Screen(o, 1);
 		foreach (string button in new[] { "GetHeartsButton", "GetMoneyButton", "NextBossButton", "NextBonusButton", "ToggleZeroCooldownButton", "ToggleDebugTextButton" })
 			Assert.Contains("button DebugMenuOptions/" + button, menu);
-		string first = Screen(o, 2);
+		string first = HostRunner.Screen(o, 2);
 		Assert.Contains("label HUD/LivesCounter: 11", first);
 		Assert.Contains("label HUD/CoinCounter: 1150", first);
 		Assert.Contains("/Label: 75", first);
 		Assert.Matches(@"label DebugText/FpsText: \[ \d+ \]", first);
 		Assert.Matches(@"label DebugText/DebugInfo: stage: \d+ secs \| session: \d+ secs", first);
-		Assert.Contains("/Label: 75", Screen(o, 3));		// zero cooldown: the ice bolt casts again at once
+		Assert.Contains("/Label: 75", HostRunner.Screen(o, 3));		// zero cooldown: the ice bolt casts again at once
 		Assert.Contains("Load BONUS Stage", HostRunner.After(o, "> click NextBonusButton"));
 	}
 
@@ -118,11 +116,11 @@ public class WindowTests
 			+ "wait 2\ntap 320 480\nwait 7\ntap 320 480\nwait 2\nclick PauseButton\nclick ToggleZeroCooldownButton\nclick ResumeButton\n"
 			+ string.Concat(System.Linq.Enumerable.Repeat(meteor, 7)) + "wait 15\n" + Won + "screen\nclick EndOfGameWindow(Clone)\nwait 8\nscreen\n", prefs);
 		Assert.Contains("BOSS_END -> VICTORY", o);
-		string end = Screen(o, 1);
+		string end = HostRunner.Screen(o, 1);
 		Assert.Contains("label EndOfGameWindow(Clone)/Title: The End", end);
 		Assert.Contains("button Main Camera/EndOfGameWindow(Clone)", end);
 		Assert.Contains("VICTORY -> END", o);
-		string menu = Screen(o, 2);
+		string menu = HostRunner.Screen(o, 2);
 		Assert.Contains("button MainMenu(Clone)/NewGameButton", menu);
 		Assert.DoesNotContain("button MainMenu(Clone)/ContinueButton", menu);	// no valid save left
 		Assert.Contains("Slot1_IsSaveValid\t0", File.ReadAllText(prefs));
