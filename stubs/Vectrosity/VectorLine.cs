@@ -20,7 +20,7 @@ namespace Vectrosity
 			SetColor(color);
 		}
 
-		public Color color { get { return lineColor; } set { SetColor(value); } }
+		public Color color { get { return lineColor; } }
 
 		public void SetColor(Color c)
 		{
