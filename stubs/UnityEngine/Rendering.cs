@@ -1,6 +1,5 @@
 // Stand-in for the Unity 4 engine (UnityEngine): Renderer, MeshRenderer, Material, Mesh and MeshFilter, state only, nothing drawn. Not the real engine.
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -46,17 +45,13 @@ namespace UnityEngine
 			get { if (mats.Length == 0) { mats = new[] { new Material() }; instanced = true; } return materials[0]; }
 		}
 
-		// World box of the local bounds: a component's GetBounds() (sprites), else a point.
+		// World box of the local bounds: the 2D Toolkit sprite's, else a point.
 		public Bounds bounds
 		{
 			get
 			{
-				Bounds local = new Bounds(Vector3.zero, Vector3.zero);
-				foreach (Component c in GetComponents<Component>())
-				{
-					MethodInfo m = c.GetType().GetMethod("GetBounds", BindingFlags.Public | BindingFlags.Instance, null, System.Type.EmptyTypes, null);
-					if (m != null && m.ReturnType == typeof(Bounds)) { local = (Bounds)m.Invoke(c, null); break; }
-				}
+				tk2dBaseSprite sprite = GetComponent<tk2dBaseSprite>();
+				Bounds local = sprite != null ? sprite.GetBounds() : new Bounds(Vector3.zero, Vector3.zero);
 				Vector3 mn = local.min, mx = local.max;
 				Bounds world = new Bounds(transform.TransformPoint(mn), Vector3.zero);
 				for (int i = 1; i < 8; i++)
