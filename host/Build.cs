@@ -76,13 +76,17 @@ public static class Build
 		GameObject go = Obj(name, parent, x, y);
 		Box(go, 200, 60);
 		if (tk2d)
+		{
 			go.AddComponent<tk2dSprite>();
+			if (caption != null)
+				Text(go, "Text", caption);
+		}
 		else
+		{
 			go.AddComponent<UISprite>().spriteName = "button";
-		if (caption != null && tk2d)
-			Text(go, "Text", caption);
-		else if (caption != null)
-			Label(go, "Label", caption);
+			if (caption != null)
+				Label(go, "Label", caption);
+		}
 		return go;
 	}
 }
