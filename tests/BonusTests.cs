@@ -41,7 +41,7 @@ public class BonusTests
 	[InlineData(2, "rows", "wait 1\nscreen\nSHOT\nwait 2.5\n", 380, 450, "$20", true, "ShopButton")]
 	public void BonusRoundOfEachKind(int seed, string kind, string before, float x, float y, string coinsText, bool win, string button)
 	{
-		string output = HostRunner.Run(ToBonus + before.Replace("SHOT\n", HostRunner.Shot(x, y, 0.5)) + HostRunner.Shot(x, y, 0.5)
+		string output = HostRunner.Run(ToBonus + before.Replace("SHOT\n", HostRunner.ShotLandingAt(x, y, 0.5)) + HostRunner.ShotLandingAt(x, y, 0.5)
 			+ "wait 1\nscreen\nwait 1.5\nscreen\nwait 1\nscreen\ntap 320 50\nwait 1\nclick BonusEndWindow(Clone)/" + button
 			+ "\nwait 6\nscreen\n", null, seed);
 		string bonus = output.Substring(output.IndexOf("Load BONUS Stage"));

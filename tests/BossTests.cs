@@ -36,7 +36,7 @@ public class BossTests
 	{
 		StringBuilder shots = new StringBuilder("screen\n");
 		for (int i = 0; i < 10; i++)		// ten sweet-spot bolts of 100 on its 1000 HP, following it down
-			shots.Append(HostRunner.Shot(320, 930 - 31 * i, 1)).Append(i == 4 ? "wait 0.5\nscreen\n" : "wait 0.5\n");
+			shots.Append(HostRunner.ShotLandingAt(320, 930 - 31 * i, 1)).Append(i == 4 ? "wait 0.5\nscreen\n" : "wait 0.5\n");
 		string output = Boss(1, shots + "screen\nwait 8\nscreen\ntap 320 480\nwait 2\nscreen\nclick ContinueButton\nwait 1\n",
 			PlayBoss.Replace("tap 320 480\nwait 7", "screen\ntap 320 480\nwait 7"));
 		InOrder(output, "SHOP -> PRE_GAME", "PRE_GAME -> DANGER_PRE", "DANGER_PRE -> DANGER_APPROACHING",
@@ -60,8 +60,8 @@ public class BossTests
 	[Fact]
 	public void CyclopsEyeStunsAndDoublesDamage()
 	{
-		string output = Boss(4, "screen\n" + HostRunner.Shot(320, 945, 2) + "wait 0.6\nscreen\n" + HostRunner.Shot(320, 880, 2) + "wait 0.6\nscreen\n"
-			+ "wait 3\n" + HostRunner.Shot(320, 800, 2) + "wait 0.6\nscreen\nwait 1\nscreen\n");
+		string output = Boss(4, "screen\n" + HostRunner.ShotLandingAt(320, 945, 2) + "wait 0.6\nscreen\n" + HostRunner.ShotLandingAt(320, 880, 2) + "wait 0.6\nscreen\n"
+			+ "wait 3\n" + HostRunner.ShotLandingAt(320, 800, 2) + "wait 0.6\nscreen\nwait 1\nscreen\n");
 		Assert.Contains("BossName: Cyclops Commander", HostRunner.Screen(output, 1));
 		string eye = HostRunner.Screen(output, 2), stunned = HostRunner.Screen(output, 3);
 		Assert.Contains("/Label: 50\n", eye);
@@ -76,7 +76,7 @@ public class BossTests
 	[Fact]
 	public void DarkWizardIllusionsAndEnergyBalls()
 	{
-		string output = Boss(5, "screen\nwait 10\nscreen\nwait 8.5\nscreen\n" + HostRunner.Shot(120, 800, 2) + "wait 1\nscreen\nwait 14\nscreen\n");
+		string output = Boss(5, "screen\nwait 10\nscreen\nwait 8.5\nscreen\n" + HostRunner.ShotLandingAt(120, 800, 2) + "wait 1\nscreen\nwait 14\nscreen\n");
 		Assert.Contains("enemy darkwizard(Clone) at 320,800", HostRunner.Screen(output, 1));
 		string gone = HostRunner.Screen(output, 2);
 		Assert.DoesNotContain("enemy darkwizard", gone);
@@ -96,7 +96,7 @@ public class BossTests
 	[Fact]
 	public void ArcaneCritSendsTheBallBack()
 	{
-		string output = Boss(5, "wait 18.5\nscreen\nwait 6\n" + HostRunner.Shot(320, 400, 1) + "wait 1\nscreen\n");
+		string output = Boss(5, "wait 18.5\nscreen\nwait 6\n" + HostRunner.ShotLandingAt(320, 400, 1) + "wait 1\nscreen\n");
 		string after = HostRunner.Screen(output, 2);
 		Assert.Contains("/Label: 4000", after);
 		Assert.Contains("slider BossHP/BossHPBar: 0.33", after);

@@ -29,8 +29,8 @@ public static class HostRunner
 		return string.Format(CultureInfo.InvariantCulture, "down 320 400\nmove {0} {1}\nwait {2}\nup\n", x, y, hold);
 	}
 
-	// The drag that lands the bolt at world (x, y).
-	public static string Shot(double x, double y, double hold)
+	// The drag (see Drag) that lands the bolt at world (x, y).
+	public static string ShotLandingAt(double x, double y, double hold)
 	{
 		return Drag(Math.Round(320 - (x - 320) / 2), Math.Round(400 - (y - 100) / 2.58), hold);
 	}
