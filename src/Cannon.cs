@@ -380,9 +380,11 @@ public class Cannon : MonoBehaviour, IGameStateObserver
 						// Fire the weapon once
 						fireWeapon();
 					}
-					else if(!activeItem.isChannelingSpell())
+					else if(!activeItem.isChannelingSpell() && numAmmo != 0)
 					{
 						fireWeapon();
+						if(numAmmo > 0)
+							numAmmo--;
 
 						// Set an initial value for the cool down
 						activeItem.saveCoolDownStartTime();

@@ -37,7 +37,10 @@ public class EnemyAttacks: MonoBehaviour, IGameStateObserver {
 				lastAttackTime = Time.time;
 			}
 		}
-		else {
+	}
+	
+	void OnTriggerExit(Collider other) {
+		if(other.gameObject.tag == "Player") {
 			enemyIsAttacking = false;
 		}
 	}

@@ -6,16 +6,17 @@ public class FadeOut : MonoBehaviour {
 	public float timeStartFade;
 	
 	private PooledGameObject pGO;
+	private float fadeStartTime;
 	
-	// Use this for initialization
-	void Start () {
+	// Runs at each reuse from the pool too, so every use waits its delay again
+	void OnEnable () {
 		pGO = GetComponent<PooledGameObject>();
-		timeStartFade += Time.time;
+		fadeStartTime = Time.time + timeStartFade;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (Time.time > timeStartFade)	{
+		if (Time.time > fadeStartTime)	{
 			
 			tk2dSprite indicator = GetComponent<tk2dSprite>();
 			if (indicator != null)

@@ -28,7 +28,7 @@ public class FadeTextMesh : MonoBehaviour {
 			Color col = getColor();
 			col.a -= fadeAmountPerFrame * Time.deltaTime;
 			setColor(col);
-			if(col.a <= 0)
+			if(col.a <= 0 && destroyGameObjectAfter)
 				Destroy(gameObject);
 		}
 	}

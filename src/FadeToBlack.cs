@@ -17,6 +17,8 @@ public class FadeToBlack : MonoBehaviour
 	
 	private float lerpVal;
 
+	private bool messageSent;
+
 	public float maxAlpha = 1;
 	private void Start()
 	{
@@ -36,8 +38,9 @@ public class FadeToBlack : MonoBehaviour
 		}
 		this.black.color = color;
 		
-		if (Time.time >= this.endTime)
+		if (Time.time >= this.endTime && !this.messageSent)
 		{
+			this.messageSent = true;
 			if (this.target != null)
 			{
 				this.target.SendMessage(this.message);

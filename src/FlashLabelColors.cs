@@ -69,9 +69,9 @@ public class FlashLabelColors : MonoBehaviour
         else if(timeToFlash != 0 && Time.time >= startTime)
         { 
             this.label.color = ogColor;
-            // Setting -1 stops both branches from running again, so the restore happens once; a
+            // Setting 0 stops both branches from running again, so the restore happens once; a
             // timeToFlash of 0 never flashes.
-            timeToFlash = -1f;
+            timeToFlash = 0f;
         }
 
 

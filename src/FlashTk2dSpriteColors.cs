@@ -68,9 +68,9 @@ public class FlashTk2dSpriteColors : MonoBehaviour
         else if(timeToFlash != 0 && Time.time >= startTime)
         { 
             this.sprite.color = ogColor;
-            // Marking timeToFlash as -1 makes this restore run only once; a value of 0 means no
+            // Marking timeToFlash as 0 makes this restore run only once, as a value of 0 means no
             // flash at all.
-            timeToFlash = -1f;
+            timeToFlash = 0f;
         }
 
 

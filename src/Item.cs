@@ -114,7 +114,7 @@ public class Item : IGameStateObserver {
 	}
 	
 	public float getChannelCastStartTime() {
-		return this.channelCastTime;
+		return this.channelCastStartTime;
 	}
 	
 	public bool canChannelSpell() {

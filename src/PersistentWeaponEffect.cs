@@ -39,7 +39,7 @@ public class PersistentWeaponEffect : WeaponEffect {
 		this.addToAffectedEnemies(other);
 	}
 
-	protected void onTriggerExit(Collider other){
+	protected void OnTriggerExit(Collider other){
 		Debug.Log("Removed? " + this.removeFromAffectedEnemies(other.gameObject));
 	}
 

@@ -61,6 +61,7 @@ public class StageManager
 	
 	public static void clearCurrentStage()
 	{
+		_stageTime = Time.time;
 		if( currentStage != null )
 		{
 			PooledGameObject[] pGOList = currentStage.GetComponentsInChildren<PooledGameObject>();

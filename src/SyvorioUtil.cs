@@ -7,15 +7,15 @@ public class SyvorioUtil {
 		return Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	}
 
-	public static void changeX(Vector3 vector, float x) {
+	public static void changeX(ref Vector3 vector, float x) {
 		vector.Set(x, vector.y, vector.z);
 	}
 
-	public static void changeY(Vector3 vector, float y) {
+	public static void changeY(ref Vector3 vector, float y) {
 		vector.Set(vector.x, y, vector.z);
 	}
 
-	public static void changeZ(Vector3 vector, float z) {
+	public static void changeZ(ref Vector3 vector, float z) {
 		vector.Set(vector.x, vector.y, z);
 	}
 }

@@ -55,8 +55,9 @@ public class Transition_FadeIn: MonoBehaviour
 			}
 			foreach(ColorSetFacade colorSetter in colorSetters)
 			{
-				colorSetter.setColor(Color.white);	
+				colorSetter.setColor(targetColor(colorSetters.IndexOf(colorSetter)));	
 			}
+			enabled = false;
 			if(destroyComponentAfterTransition)
 			{
 				MonoBehaviour.Destroy(this);
@@ -122,6 +123,8 @@ public class Transition_FadeIn: MonoBehaviour
 		{
 			scale = 1 - scale;
 			show = true;
+			endTime = Time.time + (1 - scale) * fadeInTimeInSecs;
+			enabled = true;
 		}
 	}
 	
@@ -131,6 +134,8 @@ public class Transition_FadeIn: MonoBehaviour
 		{
 			scale = 1 - scale;
 			show = false;
+			endTime = Time.time + (1 - scale) * fadeInTimeInSecs;
+			enabled = true;
 		}
 	}	
 	

@@ -1,7 +1,8 @@
 /*
- * Builds a stone wall once at Start, and in edit mode too, by cloning the template sprite. Each
- * row gets its own parent node and a tint lerped from start toward end. Lower rows thin out at
- * random, and some stones are widened.
+ * Builds a stone wall once at Start, and in edit mode too, by cloning the template sprite; rows
+ * already built in the editor and saved with the scene are kept. Each row gets its own parent
+ * node and a tint lerped from start toward end. Lower rows thin out at random, and some stones
+ * are widened.
  */
 using UnityEngine;
 
@@ -18,6 +19,8 @@ public class WallMaker : MonoBehaviour
 	
 	// Use this for initialization
 	void Start () {
+		if (transform.Find("row0") != null)
+			return;
 		Vector3 curPos = stoneSprite.transform.position;
 		// The cell step is the sprite scale minus 2, so neighbouring stones overlap slightly.
 		float w = stoneSprite.transform.localScale.x-2;

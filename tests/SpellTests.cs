@@ -24,6 +24,7 @@ public class SpellTests
 		cannon.AddComponent<Cannon>().enabled = false;
 		GameObject lane = new GameObject("Lane0");
 		new GameObject("GlobalConfig").AddComponent<GlobalConfig>().laneSpawnPoints = new[] { lane.transform };
+		new GameObject("SharedParticles").AddComponent<SharedParticles>().groundFrost = Resources.Load("Prefabs/Particles/GroundFrost") as GameObject;
 	}
 
 	// A shot fired from the cannon's place at a point, as Cannon.fireWeapon fires it.
@@ -165,6 +166,42 @@ public class SpellTests
 			}
 			foreach (EnemyBehavior e in new[] { near, farther, aside })
 				e.forceDie();
+		}
+	}
+
+	// A field pulses only on who is still in it; a pooled blizzard spreads its frost again on reuse; a
+	// shot that flew off the top returns once, not again under the next shot that reuses it.
+	[Fact]
+	public void FieldsLeaveWhoWalkedOutAndPooledSpellsActAgain()
+	{
+		lock (world)
+		{
+			World();
+			EnemyBehavior leaving = Enemy(320, 600);
+			Run(0.1f);
+			Cast("earthquake", new Vector3(320, 480, 500));
+			Run(0.5f);
+			leaving.transform.position = new Vector3(320, 5000, 500);
+			Run(5);
+			Assert.Equal(10000 - 100, leaving.hitPoints);
+			ParticleEmitter frost = SharedParticles.GroundFrost.ParticleEmitter;
+			int[] spread = new int[2];
+			for (int i = 0; i < 2; i++)
+			{
+				int before = frost.particleCount;
+				Cast("blizzard", new Vector3(320, 480, 500));
+				Run(11);
+				spread[i] = frost.particleCount - before;
+			}
+			Assert.InRange(spread[1], spread[0] * 0.9, spread[0]);	// ten layers, the last one racing the return at 10 s
+			EnemyBehavior target = Enemy(320, 900);
+			Fire("fireball", 320, 1100);
+			Run(1.2f);
+			Fire("fireball", 320, target.transform.position.y);
+			Run(1);
+			Assert.Equal(10000 - 100, target.hitPoints);
+			leaving.forceDie();
+			target.forceDie();
 		}
 	}
 

@@ -100,7 +100,7 @@ public class WindowTests
 		Assert.Contains("label HUD/CoinCounter: 1150", first);
 		Assert.Contains("/Label: 75", first);
 		Assert.Matches(@"label DebugText/FpsText: \[ \d+ \]", first);
-		Assert.Matches(@"label DebugText/DebugInfo: stage: \d+ secs \| session: \d+ secs", first);
+		Assert.Matches(@"label DebugText/DebugInfo: stage: (\d+) secs \| session: \1 secs", first);	// both from Play's reload
 		Assert.Contains("/Label: 75", HostRunner.Screen(o, 3));		// zero cooldown: the ice bolt casts again at once
 		Assert.Contains("Load BONUS Stage", HostRunner.After(o, "> click NextBonusButton"));
 	}

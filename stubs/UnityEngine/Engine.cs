@@ -472,6 +472,11 @@ namespace UnityEngine
 			foreach (PendingInvoke p in invokes) if (p.mb == (object)mb && (name == null || p.name == name)) p.cancelled = true;
 		}
 
+		internal static bool IsInvoking(MonoBehaviour mb, string name)
+		{
+			return invokes.Exists(p => !p.cancelled && p.mb == (object)mb && p.name == name);
+		}
+
 		static void InvokePhase()
 		{
 			foreach (PendingInvoke p in invokes.ToArray())

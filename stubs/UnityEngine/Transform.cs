@@ -70,6 +70,7 @@ namespace UnityEngine
 			else localScl = ws;
 			Engine.ApplyActivation(go);
 		}
+		public Transform Find(string name) { foreach (Transform c in children) if (c.name == name) return c; return null; }
 		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
 
 		// index-based like Unity: reparenting or removing children during the loop skips some
