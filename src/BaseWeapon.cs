@@ -37,6 +37,10 @@ public class BaseWeapon:MonoBehaviour {
             _transform = transform;
         }
     }
+    // The ZLayer that Cannon adds to each shot goes with the disable, so a pooled shot keeps one
+    public void OnDisable() {
+        Destroy(GetComponent<ZLayer>());
+    }
 	
 	public virtual void Renew() {
 		// Should only be implemented in lasers
@@ -48,6 +52,7 @@ public class BaseWeapon:MonoBehaviour {
 		halfD = d * 0.5f;
 		
 		float posX = 0;
+		lane = 0;
 
         // Find lane ball is landing in
         float lastDist = Vector2.Distance(landingPosition, new Vector2(GlobalConfig.getLanePositionX(0), landingPosition.y));

@@ -20,7 +20,7 @@ public class BonusStage3 : BonusStage {
                 currentChest = createChest(EnemyDefinitions.getEnemyByName("chest").getPrefab(), chestPosition, Quaternion.Euler(0f, 0f, 0f));
                 currentChest.transform.parent = gameObject.transform;
                 EnemyBehavior ebehavior = currentChest.GetComponent<EnemyBehavior>();
-                ebehavior.coinsToDrop = UnityEngine.Random.Range(20, 210) * 5 / 5;
+                ebehavior.coinsToDrop = UnityEngine.Random.Range(20, 210) / 5 * 5;
                 chestPosition = new Vector3(chestPosition.x + padX, chestPosition.y, chestPosition.z);
             }
 			chestPosition = new Vector3(startPosX, chestPosition.y + padY, chestPosition.z);

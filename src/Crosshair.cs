@@ -145,7 +145,7 @@ public class Crosshair : MonoBehaviour
 	#region line helper
 	void setLinePositions(Vector3 start, Vector3 end) {
 		for (int i = 0; i < line.points3.Length; i++) {
-			line.points3[i] = Vector3.Lerp(start, end, (float) i / (float)line.points3.Length);
+			line.points3[i] = Vector3.Lerp(start, end, (float) i / (float)(line.points3.Length - 1));
 		}
 	}
 	#endregion

@@ -65,7 +65,7 @@ public class DarkWizardEnergyBall : MonoBehaviour
 
         if (Time.time < timeToLaunch)
         {
-                iTween.ScaleTo(gameObject,iTween.Hash("name", "energyBall", "scale", new Vector3(1.0f, 1.0f, 1.0f), "time", fullCastTime, "easyType", iTween.EaseType.punch));
+                iTween.ScaleTo(gameObject,iTween.Hash("name", "energyBall", "scale", new Vector3(1.0f, 1.0f, 1.0f), "time", fullCastTime, "easetype", iTween.EaseType.punch));
 
         }
         else if (Time.time > timeToLaunch && isHit == false)

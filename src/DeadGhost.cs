@@ -29,7 +29,7 @@ public class DeadGhost: MonoBehaviour {
 	void Update() {
 		if(fadeOut) {
 			Color c = boneAnimation.mMeshColor;
-			c.a -= .02f;
+			c.a -= Time.deltaTime / fadeOutTime;
 			boneAnimation.SetMeshColor(c);
 			if(c.a <= 0f) {
 				fadeOut = false;

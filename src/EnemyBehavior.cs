@@ -97,6 +97,7 @@ public class EnemyBehavior : MonoBehaviour {
 	bool isReallyStunned;
 	float stunEndTime;
 	bool isSlowed;
+	float slowEndTime;
 	bool isKnocked;
 	float knockSpeed;
 	Vector3 knockToPosition = Vector3.zero;
@@ -531,6 +532,9 @@ public class EnemyBehavior : MonoBehaviour {
 			for (int i = 0; i < numCoins / 5; i++) {
 				StartCoroutine(DoCoinDrop(timeBetween * i, Vector3.one));
 			}
+			for (int i = 0; i < numCoins % 5; i++) {
+				StartCoroutine(DoCoinDrop(timeBetween * (numCoins / 5 + i), Vector3.one * 0.5f));
+			}
 		}
 		else {
 			for (int i = 0; i < numCoins; i++) {
@@ -573,7 +577,11 @@ public class EnemyBehavior : MonoBehaviour {
 		}
 		isSlowed = true;
 		moveSpeed = originalMoveSpeed - originalMoveSpeed * (slowAmountInPercent / 100f);
+		slowEndTime = Time.time + durationInSecs;
 		yield return new WaitForSeconds (durationInSecs);
+		if (Time.time < slowEndTime) {
+			yield break;	// a later slow still holds
+		}
 		isSlowed = false;
 		moveSpeed = originalMoveSpeed;
 		if(enemyAnimation != null){

@@ -15,7 +15,7 @@ public class FirewallExpansion : MonoBehaviour {
 	void OnEnable () {
 		weaponEffect = GetComponent<PersistentWeaponEffect>();
 		targetXScale = ogScale.x;
-		transform.localScale = new Vector3(transform.localScale.x*startPercentage,transform.localScale.y,transform.localScale.x);
+		transform.localScale = new Vector3(transform.localScale.x*startPercentage,transform.localScale.y,transform.localScale.z);
 		startXscale = transform.localScale.x;
 	}
 	void Update ()

@@ -102,6 +102,7 @@ public class GameState {
 		{
 			Debug.Log ("GameState change " + currentGameState + " -> " + newState + ": " + observers.Count + " observers notified");
 			currentGameState = newState;
+			timeCounter = 0;
 			notifyGameStateChange(currentGameState);
 		}
 	}

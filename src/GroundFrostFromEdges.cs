@@ -41,6 +41,7 @@ public class GroundFrostFromEdges : MonoBehaviour {
 	
 	void OnEnable()
 	{
+		snowLayerCount = 0;
 		StartCoroutine(addFrostAfterDelay(growthRateInSecs));
 		Invoke("ReturnMeToPool", 10);
 	}
@@ -72,7 +73,7 @@ public class GroundFrostFromEdges : MonoBehaviour {
 						particleVelocity = new Vector3(-frostParticleSpeed, 0, 0);
 						break;
 				}
-				SharedParticles.GroundFrost.ParticleEmitter.Emit(spawnPos + Vector3.one*Random.Range(-100f,100f), Vector3.zero, 250
+				SharedParticles.GroundFrost.ParticleEmitter.Emit(spawnPos + Vector3.one*Random.Range(-100f,100f), particleVelocity, 250
 				, 6f - snowLayerCount * growthRateInSecs, Color.white, 10, 10);
 				
 				

@@ -45,7 +45,7 @@ public class ItemButton : MonoBehaviour {
 	}
 
 	public void setActive() {
-		containerSprite.color = new Color(0, 100, 255, 200);
+		containerSprite.color = new Color(0, 100 / 255f, 1, 200 / 255f);
 		active = true;
 	}
 

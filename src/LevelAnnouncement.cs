@@ -42,9 +42,9 @@ public class LevelAnnouncement : MonoBehaviour {
 		Invoke("DisableMe", this.transitionInTime + this.transitionOutTime + 0.5f);
 		if (textIsIn && bgIsIn) {
 
-		iTween.MoveTo(label.gameObject, iTween.Hash("position", ogBgLocalPos, "islocal", true, "easetype", transitionOutEaseType, "time", 2.0f, "oncompletetarget", this.gameObject, "oncomplete", "setTextIsIn", "delay", transitionOutTime));
+		iTween.MoveTo(label.gameObject, iTween.Hash("position", ogTextLocalPos, "islocal", true, "easetype", transitionOutEaseType, "time", 2.0f, "oncompletetarget", this.gameObject, "oncomplete", "setTextIsIn", "delay", transitionOutTime));
 
-		iTween.MoveTo(background.gameObject, iTween.Hash("position", ogTextLocalPos, "islocal", true, "easetype", transitionOutEaseType, "time", 2.0f, "oncompletetarget", this.gameObject, "oncomplete", "setBgIsIn", "delay", transitionOutTime));
+		iTween.MoveTo(background.gameObject, iTween.Hash("position", ogBgLocalPos, "islocal", true, "easetype", transitionOutEaseType, "time", 2.0f, "oncompletetarget", this.gameObject, "oncomplete", "setBgIsIn", "delay", transitionOutTime));
 		}
 	}
 

@@ -29,7 +29,7 @@ public class PauseButtonHandler : MonoBehaviour {
 	
 	private void Update () {
 
-		if (Input.GetKey(KeyCode.Menu) || Input.GetKey(KeyCode.Escape) && !shouldHideButton()){
+		if ((Input.GetKey(KeyCode.Menu) || Input.GetKey(KeyCode.Escape)) && !shouldHideButton()){
 			if (!GameManager.Instance.isGamePaused()){
 					OnPress ();
 				}	

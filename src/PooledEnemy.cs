@@ -16,6 +16,7 @@ public class PooledEnemy : PooledGameObject {
 	
 	public override void Renew()
 	{
+		base.Renew();
 		if(enemyBehavior != null)
 			enemyBehavior.Renew();
 	}

@@ -12,9 +12,9 @@ public class SharedParticles : MonoBehaviour {
 	public static SharedParticle GroundFrost;
 	
 	void Start () {
-		RainbowStars = new SharedParticle(rainbowStars);
-		BlackStars = new SharedParticle(blackStars);
-		GroundFrost = new SharedParticle(groundFrost);
+		RainbowStars = new SharedParticle(rainbowStars, transform);
+		BlackStars = new SharedParticle(blackStars, transform);
+		GroundFrost = new SharedParticle(groundFrost, transform);
 	}
 	
 	//A particle to be used wherever within the scene
@@ -54,13 +54,13 @@ public class SharedParticles : MonoBehaviour {
 				return _particleEmitter;
 			}
 		}
-		public SharedParticle(GameObject particleObject){
+		public SharedParticle(GameObject particleObject, Transform parent){
 			if(particleObject == null){
 				return;
 			}
 			_gameObject = Instantiate(particleObject, GameObjectPool.OFFSCREEN, Quaternion.identity) as GameObject;
 			_transform = _gameObject.transform;
-			_transform.parent = transform;
+			_transform.parent = parent;
 		}
 	}
 }

@@ -120,7 +120,7 @@ public class SquareFlipper : MonoBehaviour {
 				}
 			}
 			
-			Invoke ("HideEverything", timeTillCamPan + 1 +  count*squareVanishAppearanceDelay);
+			Invoke ("HideEverything", timeTillCamPan + 1.25f +  count*squareVanishAppearanceDelay);
 		}
 	}
 	void HideEverything () {

@@ -17,7 +17,7 @@ public class SummaryText : MonoBehaviour
 		{
 			levelText.text = "Stage " + StageManager.getCurrentStageNum() + " Complete!";
 		}
-		float timeOffset = timeOffsetAmount;
+		timeOffset = timeOffsetAmount;
 		
 		if(PlayerStateManager.getStashedPlayerState() != null && PlayerStateManager.getPlayerState().getLives() == PlayerStateManager.getStashedPlayerState().getLives() &&
 			!StageManager.isCurrentlyBonusStage)

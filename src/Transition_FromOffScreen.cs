@@ -54,7 +54,7 @@ public class Transition_FromOffScreen: MonoBehaviour, ITransition {
 		}
 		
 		showPosition = transform.localPosition;
-		hidePosition = transform.localPosition + new Vector3( xDiff, yDiff, zPos );
+		hidePosition = new Vector3( transform.localPosition.x + xDiff, transform.localPosition.y + yDiff, zPos );
 		transform.localPosition = hidePosition;
 	}
 	

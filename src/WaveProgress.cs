@@ -15,7 +15,7 @@ public class WaveProgress : ProgressBar
         {
             TutorialStage currentTS = StageManager.getCurrentStage() as TutorialStage;
             
-            setSliderValueTarget((float)(currentTS.numDummiesSpawned - currentTS.dummies.Count) / (float)currentTS.numDummiesSpawned);
+            setSliderValueTarget((float)(currentTS.numDummiesSpawned - currentTS.dummies.Count) / (float)Mathf.Max(1, currentTS.numDummiesSpawned));
             progressBarLabel.text = "Training";
             
         } else {

@@ -53,6 +53,12 @@ public class WeaponEffect : MonoBehaviour
         hit = false;
     }
 
+    // The ZLayer added at each enable goes with the disable, so a pooled effect keeps one
+    protected void OnDisable()
+    {
+        Destroy(GetComponent<ZLayer>());
+    }
+
     void Update()
     {
         destroyEffectUpdate();
@@ -142,8 +148,11 @@ public class WeaponEffect : MonoBehaviour
         }
         else
         {
-            EnemyBehavior enemy = affectedEnemies[0].GetComponent<EnemyBehavior>();
-            affectEnemy(enemy);
+            if (affectedEnemies[0])
+            {
+                EnemyBehavior enemy = affectedEnemies[0].GetComponent<EnemyBehavior>();
+                affectEnemy(enemy);
+            }
             collider.enabled = false;
         }
         affectedEnemies.Clear();
