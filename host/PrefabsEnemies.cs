@@ -69,7 +69,7 @@ public static partial class Prefabs
 		return EnemyBody(name, 80, 100).gameObject;
 	}
 
-	// The boss round's illusion of the dark wizard (issue 10 extends it).
+	// The boss round's illusion of the dark wizard.
 	static GameObject DarkWizardIllusion()
 	{
 		EnemyBehavior eb = EnemyBody("darkwizardillusion", 80, 120);
@@ -79,7 +79,7 @@ public static partial class Prefabs
 		return eb.gameObject;
 	}
 
-	// The bonus round's chest (issue 11 extends it): it stands, is hit once, and gives its coins.
+	// The bonus round's chest: it stands, is hit once, and gives its coins.
 	static GameObject Chest()
 	{
 		EnemyBehavior eb = EnemyBody("chest", 100, 80);

@@ -1,4 +1,4 @@
-// Job 9: bonus rounds. New game in debug mode, tutorial 1, level 1, then the pause menu's Next Bonus;
+// Bonus rounds. New game in debug mode, tutorial 1, level 1, then the pause menu's Next Bonus;
 // the seed picks the round's kind. One shot: the chest hit opens and gives its coins, the round ends
 // 3 s after the shot with the win or lose summary, and Shop or Continue go on to level 6.
 using System;

@@ -1,4 +1,4 @@
-// Job 1: boot, main menu, options, debug toggle, exit dialog.
+// Boot, main menu, options, debug toggle, exit dialog.
 using Xunit;
 
 public class BootTests

@@ -1,4 +1,4 @@
-// Issue 10: boss levels, reached through the pause menu's Next Boss in debug mode: the danger warning,
+// Boss levels, reached through the pause menu's Next Boss in debug mode: the danger warning,
 // the boss and its HP bar, the boss victory window; the cyclops' eye; the dark wizard's illusions and ball.
 using System.Text;
 using System.Text.RegularExpressions;

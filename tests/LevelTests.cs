@@ -1,4 +1,4 @@
-// Job 3: a level plays through to victory: spawns on lanes, arcane kills, coins, the wall, HUD, the
+// A level plays through to victory: spawns on lanes, arcane kills, coins, the wall, HUD, the
 // victory window with its summary and reward, then Continue or Shop.
 using Xunit;
 

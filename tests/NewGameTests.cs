@@ -1,4 +1,4 @@
-// Job 2: new game in a save slot, tutorial 1 (dialogue, drag back, hold, release), then level 1.
+// New game in a save slot, tutorial 1 (dialogue, drag back, hold, release), then level 1.
 using Xunit;
 
 public class NewGameTests

@@ -1,4 +1,4 @@
-// Job 4: the shop (select, buy, equip, can't afford, hearts, Play) and tutorial 2 after the first
+// The shop (select, buy, equip, can't afford, hearts, Play) and tutorial 2 after the first
 // elemental spell. Spell selectors come in column order FIRE, ICE, WIND, EARTH, NORMAL, four each:
 // #5 Ice Bolt, #7 Frost Nova (1000), #9 Gust (100), #17 Heart (100, then 200...).
 using Xunit;

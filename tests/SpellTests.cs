@@ -1,4 +1,4 @@
-// Issue 8: every spell casts and acts. In-process: cooldown and channel timing, the statuses the spells'
+// Every spell casts and acts. In-process: cooldown and channel timing, the statuses the spells'
 // effects put on an enemy. Through the host: the arcane charge and spells cast in a level.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issues 9, 12, 13: game over and retry, save and continue, the pause menu and its debug options, the
+// Game over and retry, save and continue, the pause menu and its debug options, the
 // end of the game, the ad and rating calls across restarts.
 using System.IO;
 using System.Text.RegularExpressions;
