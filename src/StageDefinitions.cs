@@ -95,7 +95,7 @@ public class StageDefinitions {
 			}
 			randomSpawnList.Sort((nodeA, nodeB) => nodeA.getTime().CompareTo(nodeB.getTime()));
 			
-			spawnMap.Add(-1, randomSpawnList);
+			spawnMap.Add(Stage.RANDOM_LANE_INDEX, randomSpawnList);
 			
 			if(i > 15) {
 				int rewardGold = Mathf.FloorToInt(1.5f * i);
@@ -121,7 +121,7 @@ public class StageDefinitions {
 		List<SpawnNode> randomSpawnList = new List<SpawnNode>();
 		randomSpawnList.Add(new SpawnNode(bonusEnemyName, 0f)); // will spawn immediately
 		
-		spawnMap.Add(-1, randomSpawnList);
+		spawnMap.Add(Stage.RANDOM_LANE_INDEX, randomSpawnList);
 		mockBonusStageData.Add(new BonusStageData(spawnMap));
 
 	}
@@ -145,7 +145,7 @@ public class StageDefinitions {
 				spawnList.Add(new SpawnNode(getValWithProbabilities(enemyTypes, probs[(lvl - 1)/10]), time));
 			}
 			spawnList.Sort((nodeA, nodeB) => nodeA.getTime().CompareTo(nodeB.getTime()));
-			spawnMap.Add(-1, spawnList);
+			spawnMap.Add(Stage.RANDOM_LANE_INDEX, spawnList);
 			mockStageData.Add(new StageData(spawnMap, lvl));
 		}
 	}
