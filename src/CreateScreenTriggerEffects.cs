@@ -34,8 +34,8 @@ public class CreateScreenTriggerEffects : MonoBehaviour
 
 			if(position == Vector3.zero)
 			{
-				Vector2 temp = new Vector2(UnityEngine.Random.Range(0, Screen.width), UnityEngine.Random.Range(0, Screen.height));
-				position = Camera.main.ScreenToWorldPoint(temp);
+				Vector2 screenPoint = new Vector2(UnityEngine.Random.Range(0, Screen.width), UnityEngine.Random.Range(0, Screen.height));
+				position = Camera.main.ScreenToWorldPoint(screenPoint);
 			}
 
 			GameObject effect = GameObjectPool.Instance.PoolInstantiate(prefab, position, Quaternion.Euler(0, 180, 0));

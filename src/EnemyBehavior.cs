@@ -703,8 +703,8 @@ public class EnemyBehavior : MonoBehaviour {
 
 	public void MoveEnemy(UserTriggerEvent triggerEvent) {
 		if (triggerEvent.boneName == "Script") {
-			var bonename = triggerEvent.tag;
-			moveSpeedMultiplier = float.Parse(bonename.Length > 0 ? bonename : "0");
+			var triggerTag = triggerEvent.tag;
+			moveSpeedMultiplier = float.Parse(triggerTag.Length > 0 ? triggerTag : "0");
 
 			//added extra walking sounds here.
 			if (playWalkSound && IsBoss == false) {
@@ -716,9 +716,9 @@ public class EnemyBehavior : MonoBehaviour {
 			}
 		}
 		if (triggerEvent.boneName == "Shake") {
-			var bonename = triggerEvent.tag;
-			float getLength = float.Parse(bonename.Length > 0 ? bonename : "0");
-			if (audio && bonename.Length > 0) {
+			var triggerTag = triggerEvent.tag;
+			float getLength = float.Parse(triggerTag.Length > 0 ? triggerTag : "0");
+			if (audio && triggerTag.Length > 0) {
 				audio.PlayOneShot(walkAudio);
 			}
 		}

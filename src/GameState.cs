@@ -10,13 +10,13 @@ public class GameState {
 	public static bool skipShop = false;
 	private static bool readyNextState = false;
 	
-	private static float _sessionTime = 0f;
+	private static float _sessionStartTime = 0f;
 	public static int SessionTime 
 	{ 
-		get { return (int)(Time.time - _sessionTime); }
+		get { return (int)(Time.time - _sessionStartTime); }
 	}
 	
-	private static float timeCounter = 0f;
+	private static float delayEndTime = 0f;
 		
 	// Player Config
 	public static int SaveSlot = 1;
@@ -40,7 +40,7 @@ public class GameState {
 	
 	public static void beginGame()
 	{
-		_sessionTime = Time.time;
+		_sessionStartTime = Time.time;
 		updateGameState(GameStates.PRE_GAME);
 	}
 	
@@ -97,20 +97,20 @@ public class GameState {
 	}
 	private static void updateGameState(GameStates newState)
 	{
-		_timeSinceLastStateChange = Time.time;
+		_lastStateChangeTime = Time.time;
 		if(currentGameState!=newState)
 		{
 			Debug.Log ("GameState change " + currentGameState + " -> " + newState + ": " + observers.Count + " observers notified");
 			currentGameState = newState;
-			timeCounter = 0;
+			delayEndTime = 0;
 			notifyGameStateChange(currentGameState);
 		}
 	}
 	
-	private static float _timeSinceLastStateChange = 0f;
+	private static float _lastStateChangeTime = 0f;
 	private static float timeSinceLastStateChange
 	{
-		get { return Time.time - _timeSinceLastStateChange; }
+		get { return Time.time - _lastStateChangeTime; }
 	}
 	
 	private static bool ranOnce = false;
@@ -255,13 +255,13 @@ public class GameState {
 	
 	private static GameStates returnStateAfterDelayInSecs(GameStates state, float delayInSecs)
 	{
-		if (timeCounter == 0)
+		if (delayEndTime == 0)
 		{
-			timeCounter = Time.time + delayInSecs;
+			delayEndTime = Time.time + delayInSecs;
 		} else {
-			if (Time.time >= timeCounter)
+			if (Time.time >= delayEndTime)
 			{
-				timeCounter = 0;
+				delayEndTime = 0;
 				return state;
 			}
 		}

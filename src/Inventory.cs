@@ -171,9 +171,9 @@ public class Inventory : MonoBehaviour
 	
 	public List<Item> getUnownedItems()
 	{
-		List<Item> tempUnownedItems = new List<Item>(ItemDefinitions.allItemsArray);
+		List<Item> allItems = new List<Item>(ItemDefinitions.allItemsArray);
 		List<Item> unownedItems = new List<Item>();
-		foreach (Item item in tempUnownedItems)
+		foreach (Item item in allItems)
 		{
 			
 			if (!getOwnedItems().Contains(item))

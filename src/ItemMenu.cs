@@ -56,11 +56,11 @@ public class ItemMenu : MonoBehaviour, IGameStateObserver {
 		createMenu();
 
 		Transition_FromOffScreen t = gameObject.GetComponent<Transition_FromOffScreen>();
-		Vector3 sphp = t.hidePosition;
-		t.hidePosition = new Vector3(this.transform.localPosition.x, sphp.y, sphp.z);
+		Vector3 hidePos = t.hidePosition;
+		t.hidePosition = new Vector3(this.transform.localPosition.x, hidePos.y, hidePos.z);
 
-		Vector3 shp = t.showPosition;
-		t.showPosition = new Vector3(this.transform.localPosition.x, shp.y, shp.z);
+		Vector3 showPos = t.showPosition;
+		t.showPosition = new Vector3(this.transform.localPosition.x, showPos.y, showPos.z);
 	}
 
 	void OnDestroy() {

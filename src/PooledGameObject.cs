@@ -37,9 +37,9 @@ public class PooledGameObject : MonoBehaviour {
 			particleSystems.Add(sys);
 		}
 		
-		NcParticleSystem component = GetComponent<NcParticleSystem>();
-		if(component != null)
-			ncParticleSystems.Add(component);
+		NcParticleSystem ncParticleSystem = GetComponent<NcParticleSystem>();
+		if(ncParticleSystem != null)
+			ncParticleSystems.Add(ncParticleSystem);
 		
 		foreach(NcParticleSystem sys in GetComponentsInChildren<NcParticleSystem>())
 		{

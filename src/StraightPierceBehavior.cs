@@ -52,8 +52,8 @@ public class StraightPierceBehavior : BaseWeapon
 			GameObject effect = instantiateEffectAtBallOnSingle(enemy);
 			if(effectAmountDecaysWithDistance)
 			{
-				WeaponEffect effectsEffect = effect.GetComponent<WeaponEffect>();
-				effectsEffect.statusDurationOrDistance = effectsEffect.ogStatusDurationOrDistance * (1.1f - Mathf.Clamp01(enemy.transform.position.y/960.0f));
+				WeaponEffect weaponEffect = effect.GetComponent<WeaponEffect>();
+				weaponEffect.statusDurationOrDistance = weaponEffect.ogStatusDurationOrDistance * (1.1f - Mathf.Clamp01(enemy.transform.position.y/960.0f));
 			}
 		}
 	}	
