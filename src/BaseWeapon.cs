@@ -103,8 +103,7 @@ public class BaseWeapon:MonoBehaviour {
 	
     protected GameObject instantiateEffect() {
 		BaseWeapon bw = GetComponent<BaseWeapon>();
-		GameObject go = createEffectPrefab(bw.getLandingPosition());
-		return go;
+		return createEffectPrefab(bw.getLandingPosition());
     }
 	
 	protected GameObject instantiateEffectAtBallOnSingle(GameObject go) {
@@ -115,7 +114,6 @@ public class BaseWeapon:MonoBehaviour {
 	}
 	
 	protected GameObject instantiateEffectAtLocation(Vector3 pos) {
-		GameObject weapGO = createEffectPrefab(pos);
-		return weapGO;
+		return createEffectPrefab(pos);
 	}
 }

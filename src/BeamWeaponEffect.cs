@@ -42,11 +42,11 @@ public class BeamWeaponEffect : WeaponEffect {
 	void detectHitEnemies(Vector3 origin, Vector3 direction) {
 		List<EnemyBehavior> listOfEnemiesHit = new List<EnemyBehavior>();
 
-        int medianWidth = -1 * beamEffectWidth / 2;
+        int offsetX = -1 * beamEffectWidth / 2;
         for (int i = 0; i < beamEffectWidth; i++) {
-            Vector3 emitPoint = origin + new Vector3(medianWidth, 0, 0);
+            Vector3 emitPoint = origin + new Vector3(offsetX, 0, 0);
             RaycastHit[] hits = Physics.RaycastAll(emitPoint, direction, 1000);
-            medianWidth++;
+            offsetX++;
             
             foreach(RaycastHit hit in hits) {
 				if(hit.collider.tag == "Enemy") {
@@ -107,8 +107,8 @@ public class BeamWeaponEffect : WeaponEffect {
 				particleSystemOfChild = child.GetComponent<NcParticleSystem>();
 			}
 			
-			if(effect.gameObject.GetComponent<ZLayer>() == null) {
-				ZLayer zlayer = effect.gameObject.AddComponent<ZLayer>();
+			if(effect.GetComponent<ZLayer>() == null) {
+				ZLayer zlayer = effect.AddComponent<ZLayer>();
 				zlayer.zlayer = ZLayers.GroundEffects;
 				zlayer.throwIfLayerChanges = false;
 			}

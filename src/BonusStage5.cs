@@ -70,8 +70,7 @@ public class BonusStage5 : BonusStage
 			chest = createChest(EnemyDefinitions.getEnemyByName("chest").getPrefab(), position, Quaternion.Euler(0, 0, 0));
 			chest.transform.parent = gameObject.transform;
 			
-			EnemyBehavior temp = chest.GetComponent<EnemyBehavior>();
-			temp.coinsToDrop = goldValue;
+			chest.GetComponent<EnemyBehavior>().coinsToDrop = goldValue;
 			
 			list.Add(chest); 
 		}

@@ -252,9 +252,7 @@ public class Cannon : MonoBehaviour, IGameStateObserver
 			return;
 		}
 		
-		Vector3 mouseDiff = (mouse - origin);
 		Vector3 touchPosition = new Vector3(touchOrigin.x - mouse.x, touchOrigin.y - mouse.y, 0);
-		Vector3 trajectory = mouse + mouseDiff;
 	
 		if(activeItem.Element == Elements.NORMAL)
 		{
@@ -271,8 +269,6 @@ public class Cannon : MonoBehaviour, IGameStateObserver
 		
 		worldPos = new Vector3(worldPos.x, worldPos.y, 53);
 		
-		Vector3 stick = Camera.main.WorldToScreenPoint(worldPos);
-				
 		if(activeItem.Element == Elements.NORMAL)
 		{
 			reticle.transform.position = worldPos;

@@ -25,7 +25,7 @@ public class CoinCounter : MonoBehaviour
         if(PlayerStateManager.getPlayerState().getCoins() != lastCoinsCount)
 		{
             lastCoinsCount = PlayerStateManager.getPlayerState().getCoins();
-            string coinsText = string.Empty + PlayerStateManager.getPlayerState().getCoins();
+            string coinsText = "" + PlayerStateManager.getPlayerState().getCoins();
             if(textMesh != null)
             {
                 textMesh.text = coinsText;

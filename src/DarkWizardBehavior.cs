@@ -140,8 +140,8 @@ public class DarkWizardBehavior : MonoBehaviour
 			EnemyBehavior curES = current.GetComponent<EnemyBehavior> ();
 			if (curES != null) {
 				if (curES.isHit) {
-					GameObject mySmokePrefab = GameObjectPool.Instance.PoolInstantiate (smokePrefab, current.transform.position, Quaternion.identity);
-					mySmokePrefab.transform.parent = StageManager.getCurrentStage ().transform;
+					GameObject smoke = GameObjectPool.Instance.PoolInstantiate (smokePrefab, current.transform.position, Quaternion.identity);
+					smoke.transform.parent = StageManager.getCurrentStage ().transform;
 					illusionHitCounter++;
 					illusions.Remove (current);
 					illusionsAlive--;
@@ -156,7 +156,7 @@ public class DarkWizardBehavior : MonoBehaviour
 	{
 		StopCoroutine ("doSummonEnergyBall");
 		if (energyBall != null) {
-			DarkWizardEnergyBall energyBallScript = energyBall.gameObject.GetComponent<DarkWizardEnergyBall> ();
+			DarkWizardEnergyBall energyBallScript = energyBall.GetComponent<DarkWizardEnergyBall> ();
 			energyBallScript.energyBallDestroy ();
 		}
 		energyBall = null;
@@ -167,8 +167,8 @@ public class DarkWizardBehavior : MonoBehaviour
 		int length = illusions.Count;
 		for (int i = 0; i < length; i++) {
 			GameObject current = illusions [0];
-			GameObject mySmokePrefab = GameObjectPool.Instance.PoolInstantiate (smokePrefab, current.transform.position, Quaternion.identity);
-			mySmokePrefab.transform.parent = StageManager.getCurrentStage ().transform;
+			GameObject smoke = GameObjectPool.Instance.PoolInstantiate (smokePrefab, current.transform.position, Quaternion.identity);
+			smoke.transform.parent = StageManager.getCurrentStage ().transform;
 			DarkWizardIllusionBehavior illusionBehaviorScript = current.GetComponent<DarkWizardIllusionBehavior> ();
 			if (illusionBehaviorScript.summoningEnergyBall) {
 				illusionBehaviorScript.destroyEnergyBall ();
@@ -188,7 +188,7 @@ public class DarkWizardBehavior : MonoBehaviour
 		energyBall = GameObjectPool.Instance.PoolInstantiate (energyBallPrefab, energyBallPosition, Quaternion.identity);
 		energyBall.transform.parent = StageManager.getCurrentStage ().transform;
 		
-		DarkWizardEnergyBall eBallScript = energyBall.gameObject.GetComponent<DarkWizardEnergyBall> ();
+		DarkWizardEnergyBall eBallScript = energyBall.GetComponent<DarkWizardEnergyBall> ();
 		eBallScript.darkWizardReference = gameObject;
 		yield return new WaitForSeconds (delayTime);
 		summoningEnergyBall = false;
@@ -227,9 +227,9 @@ public class DarkWizardBehavior : MonoBehaviour
 	{
 		int length = 5;
 		for (int i = 0; i < length; i++) {
-			GameObject currentPrefab = GameObjectPool.Instance.PoolInstantiate (EnemyDefinitions.getEnemyByName ("darkwizardillusion").getPrefab (), GameObjectPool.OFFSCREEN, Quaternion.identity);
-			currentPrefab.transform.parent = StageManager.getCurrentStage ().transform;
-			illusions.Add (currentPrefab);
+			GameObject illusion = GameObjectPool.Instance.PoolInstantiate (EnemyDefinitions.getEnemyByName ("darkwizardillusion").getPrefab (), GameObjectPool.OFFSCREEN, Quaternion.identity);
+			illusion.transform.parent = StageManager.getCurrentStage ().transform;
+			illusions.Add (illusion);
 			illusionsAlive++;
 		}
 	}
@@ -252,8 +252,8 @@ public class DarkWizardBehavior : MonoBehaviour
 		for (int i = 0, j = 0; i < spawnPositions.GetLength(0); i++) {
 			if (i == randomIndex) {
 				transform.position = spawnPositions [i];
-				GameObject mySmokePrefab = GameObjectPool.Instance.PoolInstantiate (smokePrefab, transform.position, Quaternion.identity);
-				mySmokePrefab.transform.parent = StageManager.getCurrentStage ().transform;
+				GameObject smoke = GameObjectPool.Instance.PoolInstantiate (smokePrefab, transform.position, Quaternion.identity);
+				smoke.transform.parent = StageManager.getCurrentStage ().transform;
 				ebScript.enemyAnimation.Stop();
 			} else {
 				DarkWizardIllusionBehavior illusionBehaviorScript = illusions [j].GetComponent<DarkWizardIllusionBehavior> ();
@@ -263,8 +263,8 @@ public class DarkWizardBehavior : MonoBehaviour
 				illusionBehaviorScript.onField = true;
 				illusionBehaviorScript.darkWizardReference = gameObject;
 				illusionBehaviorScript.destroyEnergyBall ();
-				GameObject mySmokePrefab = GameObjectPool.Instance.PoolInstantiate (smokePrefab, illusions [j].transform.position, Quaternion.identity);
-				mySmokePrefab.transform.parent = StageManager.getCurrentStage ().transform;
+				GameObject smoke = GameObjectPool.Instance.PoolInstantiate (smokePrefab, illusions [j].transform.position, Quaternion.identity);
+				smoke.transform.parent = StageManager.getCurrentStage ().transform;
 				j++;
 			}
 		}

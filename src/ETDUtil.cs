@@ -4,9 +4,7 @@ using UnityEngine;
 public class ETDUtil {
 
 	public static GameObject spawnEnemy(Enemy enemy, Vector3 position) {
-		GameObject E = enemy.getPrefab();
-		
-		GameObject go = GameObjectPool.Instance.PoolInstantiate(E, position, Quaternion.identity);
+		GameObject go = GameObjectPool.Instance.PoolInstantiate(enemy.getPrefab(), position, Quaternion.identity);
 		
 		Stage stage = StageManager.getCurrentStage();
         if(stage != null) {

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class FadeToBlack : MonoBehaviour
@@ -23,7 +22,7 @@ public class FadeToBlack : MonoBehaviour
 	private void Start()
 	{
 		this.endTime = Time.time + this.secondsToLast;
-		this.black = base.GetComponent<tk2dSprite>();
+		this.black = GetComponent<tk2dSprite>();
 		this.black.color = new Color(1,1,1,0);
 	}
 
@@ -47,7 +46,7 @@ public class FadeToBlack : MonoBehaviour
 			}
 			if (this.destroyAtEnd)
 			{
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(this.gameObject);
 			}
 		}
 	}

@@ -55,7 +55,6 @@ public class GroundFrostFromEdges : MonoBehaviour {
 		{
 			foreach (Edges edge in System.Enum.GetValues(typeof(Edges)))
 			{
-				GameObject frost = null;
 				Vector3 spawnPos = Vector3.zero;
 				Vector3 particleVelocity = Vector3.zero;
 				switch (edge)			// Set where to spawn depending on the edge we're spawning at
@@ -73,7 +72,7 @@ public class GroundFrostFromEdges : MonoBehaviour {
 						particleVelocity = new Vector3(-frostParticleSpeed, 0, 0);
 						break;
 				}
-				SharedParticles.GroundFrost.ParticleEmitter.Emit(spawnPos + Vector3.one*Random.Range(-100f,100f), particleVelocity, 250
+				SharedParticles.GroundFrost.ParticleEmitter.Emit(spawnPos + Vector3.one*Random.Range(-100f,100f), particleVelocity, particleSize
 				, 6f - snowLayerCount * growthRateInSecs, Color.white, 10, 10);
 				
 				

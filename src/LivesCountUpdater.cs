@@ -24,7 +24,7 @@ public class LivesCountUpdater : MonoBehaviour {
 		if(currLivesCount != this.lastLivesCount) {
 			this.lastLivesCount = currLivesCount;
 			if(PlayerStateManager.getPlayerState() != null) {
-				string lives = string.Empty + PlayerStateManager.getPlayerState().getLives();
+				string lives = "" + PlayerStateManager.getPlayerState().getLives();
 				if(this.livesTextMesh != null) {
 					this.livesTextMesh.text = lives;
 					this.livesTextMesh.Commit();

@@ -20,7 +20,7 @@ public class LobbedShotBehavior : BaseWeapon {
 		this._transform.position = Vector3.MoveTowards(this._transform.position, this.landingPosition, Time.deltaTime * speedFactor);
 		Vector3 pointOnScreen = Camera.mainCamera.WorldToViewportPoint(this._transform.position);
 		if((pointOnScreen.x < 0.0 || pointOnScreen.x > 1.0 || pointOnScreen.y < 0.0 || pointOnScreen.y > 1.0) && !this.IsInvoking("CallReturnToPool")) {
-			this.Invoke("CallReturnToPool", 1);;
+			this.Invoke("CallReturnToPool", 1);
 		}
 
 		if(Vector2.Distance(this._transform.position, landingPosition) == 0) {

@@ -35,7 +35,7 @@ public class SpellSelector : MonoBehaviour {
 			Transform refTransform = itemSprite.gameObject.transform;
 			shopMenuController.updateSelection(item);
 			refTransform.localScale = refTransform.localScale * 1.2f;
-			Wobble wobbleRef = itemSprite.gameObject.AddComponent<Wobble>() as Wobble;
+			Wobble wobbleRef = itemSprite.gameObject.AddComponent<Wobble>();
 			wobbleRef.axisAngle = new Vector3(0.0f, 0.0f, 10.0f);
 			wobbleRef.easeType = iTween.EaseType.easeInOutCirc;
 			wobbleRef.time = 0.5f;
@@ -71,7 +71,7 @@ public class SpellSelector : MonoBehaviour {
 			iTween.Stop(itemSprite.gameObject);
 			itemSprite.gameObject.transform.localRotation = Quaternion.identity;
 			itemSprite.gameObject.transform.localScale = new Vector3(60.0f, 60.0f, 1.0f);
-			Wobble wobbleRef = itemSprite.gameObject.GetComponent<Wobble>() as Wobble;
+			Wobble wobbleRef = itemSprite.gameObject.GetComponent<Wobble>();
 			if(wobbleRef != null) {
 				Destroy(wobbleRef);
 			}

@@ -61,7 +61,7 @@ public class Stage : MonoBehaviour, IGameStateObserver {
 		
 		// Initialize spawn node enumerators
 		foreach(KeyValuePair<int, List<SpawnNode>> pair in stageData.getSpawnPointToSpawnNodeDict) {
-			IEnumerator<SpawnNode> spawnNodeEnum = pair.Value.GetEnumerator() as IEnumerator<SpawnNode>;
+			IEnumerator<SpawnNode> spawnNodeEnum = pair.Value.GetEnumerator();
 			if(spawnNodeEnum.MoveNext()) {
 				spawnPointToSpawnNodeEnumeratorsMap.Add(pair.Key, spawnNodeEnum);
 			}

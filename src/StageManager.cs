@@ -214,7 +214,7 @@ public class StageManager
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		foreach (GameObject enemy in enemies)
 		{
-			EnemyBehavior enemyBehavior = (EnemyBehavior)enemy.GetComponent<EnemyBehavior>();
+			EnemyBehavior enemyBehavior = enemy.GetComponent<EnemyBehavior>();
 			if(enemyBehavior != null && !enemyBehavior.IsBoss)
 			{
 				enemyBehavior.hitPoints = 0f;

@@ -29,7 +29,7 @@ public class Transition_FromOffScreen: MonoBehaviour, ITransition {
 		float xDiff = 0f;
 		float yDiff = 0f;
 		
-		float zPos = (float)transform.localPosition.z;
+		float zPos = transform.localPosition.z;
 		float screenModifier = Screen.height * 1.2f;
 		float screenModifierWide = screenModifier;
 		

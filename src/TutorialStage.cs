@@ -67,7 +67,6 @@ public class TutorialStage : Stage, IGameStateObserver
                 }
 
                 curDum.transform.parent = gameObject.transform;
-                EnemyBehavior dummy = curDum.GetComponent<EnemyBehavior>();
                 dummies.Add(curDum);
                 dummySpawnPosition += offset;
             }
@@ -91,7 +90,6 @@ public class TutorialStage : Stage, IGameStateObserver
                 GameObject curDum = Instantiate(EnemyDefinitions.getEnemyByName("dummy").getPrefab(), dummySpawnPosition, Quaternion.Euler(0, 0, 0)) as GameObject;
 
                 curDum.transform.parent = gameObject.transform;
-                EnemyBehavior dummy = curDum.GetComponent<EnemyBehavior>();
                 dummies.Add(curDum);
                 if (i == 1)
                 {
@@ -106,8 +104,8 @@ public class TutorialStage : Stage, IGameStateObserver
                 if (b.item != null && b.item.Element != Elements.NORMAL)
                 {
 
-                    var temp = b.transform.position;
-                    hand2 = Instantiate(handPrefab, new Vector3(temp.x + 50, temp.y - 50, 50), Quaternion.identity) as GameObject;
+                    var buttonPos = b.transform.position;
+                    hand2 = Instantiate(handPrefab, new Vector3(buttonPos.x + 50, buttonPos.y - 50, 50), Quaternion.identity) as GameObject;
                     hand2.transform.parent = b.transform;
                     hand2.SetActive(false);
 					spellTap = hand2;

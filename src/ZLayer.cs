@@ -26,7 +26,6 @@ public class ZLayer : MonoBehaviour
 	// Use this for initialization
 	void Start () 
     {
-        zlayer = zlayer;
         zposition = (int)zlayer + offset;
         READONLY_actualZPosition = zposition;
         _transform.position = new Vector3(_transform.position.x, _transform.position.y, zposition);
