@@ -53,9 +53,9 @@ public class Transition_FadeIn: MonoBehaviour
 			{
 				target.SendMessage(message);
 			}
-			foreach(ColorSetFacade colorSetter in colorSetters)
+			for(int i = 0; i < colorSetters.Count; i++)
 			{
-				colorSetter.setColor(targetColor(colorSetters.IndexOf(colorSetter)));	
+				colorSetters[i].setColor(targetColor(i));
 			}
 			enabled = false;
 			if(destroyComponentAfterTransition)
