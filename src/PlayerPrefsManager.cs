@@ -54,7 +54,7 @@ public class PlayerPrefsManager
 		Inventory.Instance.initializeFromPlayerPrefs();
 		Inventory.Instance.setActiveElement(Elements.NORMAL);
 		
-		StageManager.setCurrentStageNum(PlayerPrefs.GetInt(slotKey("Level"), 1));
+		StageManager.setCurrentStageNum(getSavedLevelNum(GameState.SaveSlot));
 		StageManager.isCurrentlyBonusStage = false;
 		StageManager.isCurrentlyBossStage = PlayerPrefs.GetInt(slotKey("IsBossStage"), 0) == 1;
 	}
